@@ -22,12 +22,12 @@ namespace calravia.common.ResManager
 
         public override string GetString(string key)
         {
-            return GetString(key, Culture) ?? key;
+            return base.GetString(key, Culture) ?? key;
         }
 
         public string GetString(string key, params object[] args)
         {
-            return string.Format(GetString(key), args);
+            return string.Format(((ResourceManager)this).GetString(key), args);
         }
     }
 }
