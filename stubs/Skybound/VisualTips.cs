@@ -1,0 +1,89 @@
+// Stand-in for Skybound VisualTips, written from this project's calls: a tip shown with a plain ToolTip.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Skybound.VisualTips.Rendering;
+
+namespace Skybound.VisualTips
+{
+    public enum VisualTipDisplayMode { WhileMouseInside }
+
+    [Flags]
+    public enum VisualTipDisplayOptions { AnchorToTarget = 1, AutoPosition = 2, NotifyTargetOnDisplay = 4 }
+
+    public class VisualTip
+    {
+        public string Title { get; set; }
+        public string Text { get; set; }
+        public string FooterText { get; set; }
+        public Image Image { get; set; }
+        public Font Font { get; set; } = Control.DefaultFont;
+    }
+
+    public class VisualTipProvider
+    {
+        private readonly ToolTip _toolTip = new ToolTip();
+        private readonly Timer _timer = new Timer { Interval = 5000 };
+        private Control _target;
+
+        public VisualTipProvider()
+        {
+            _timer.Tick += (s, e) => Hide();
+        }
+
+        public VisualTipOfficeRenderer Renderer { get; set; }
+        public VisualTipDisplayMode DisplayMode { get; set; }
+        public double Opacity { get; set; }
+        public bool IsTipDisplayed { get { return _target != null; } }
+
+        public void SetVisualTip(object target, VisualTip tip)
+        {
+        }
+
+        // Shows the tip's title and text under the given screen rectangle of the control, for a few seconds
+        // or until the control goes away.
+        public void ShowTip(VisualTip tip, Rectangle screenRect, Control control, VisualTipDisplayOptions options)
+        {
+            Hide();
+            _target = control;
+            _toolTip.ToolTipTitle = tip.Title ?? string.Empty;
+            _toolTip.ToolTipIcon = tip.Image != null ? ToolTipIcon.Warning : ToolTipIcon.None;
+            if (Renderer != null && !Renderer.TextColor.IsEmpty)
+                _toolTip.ForeColor = Renderer.TextColor;
+            string text = string.IsNullOrEmpty(tip.FooterText) ? tip.Text : tip.Text + Environment.NewLine + tip.FooterText;
+            control.Disposed += TargetGone;
+            _toolTip.Show(text ?? string.Empty, control, control.PointToClient(new Point(screenRect.Left, screenRect.Bottom)));
+            _timer.Start();
+        }
+
+        private void TargetGone(object sender, EventArgs e)
+        {
+            Hide();
+        }
+
+        private void Hide()
+        {
+            _timer.Stop();
+            if (_target == null)
+                return;
+            _target.Disposed -= TargetGone;
+            if (!_target.IsDisposed)
+                _toolTip.Hide(_target);
+            _target = null;
+        }
+    }
+}
+
+namespace Skybound.VisualTips.Rendering
+{
+    public enum VisualTipOfficePreset { Smoke }
+
+    public enum VisualTipOfficeBackgroundEffect { Solid }
+
+    public class VisualTipOfficeRenderer
+    {
+        public VisualTipOfficePreset Preset { get; set; }
+        public VisualTipOfficeBackgroundEffect BackgroundEffect { get; set; }
+        public Color TextColor { get; set; }
+    }
+}
