@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using VisualHint.SmartPropertyGrid;
-using calravia.templates;
+using calravia.common.Grids.PropertyGrids;
 
 
 namespace calravia.BTTemplate

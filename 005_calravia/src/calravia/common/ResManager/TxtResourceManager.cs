@@ -27,7 +27,9 @@ namespace calravia.common.ResManager
 
         public string GetString(string key, params object[] args)
         {
-            return string.Format(((ResourceManager)this).GetString(key), args);
+            // Calls with a key alone come here too (overload rules), so a text is formatted only with arguments.
+            string text = ((ResourceManager)this).GetString(key);
+            return args.Length == 0 ? text : string.Format(text, args);
         }
     }
 }

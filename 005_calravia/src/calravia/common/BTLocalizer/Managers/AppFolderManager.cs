@@ -139,6 +139,8 @@ namespace calravia.common.BTLocalizer.Managers
         /// <param name="folder"></param>
         public static void ClearFolder(FolderType folder, BTUtil.DeleteOptions opt)
         {
+            if (!inited)
+                Init();
             try
             {
                 // Any failure while deleting is reported as a BTException with a localized message
