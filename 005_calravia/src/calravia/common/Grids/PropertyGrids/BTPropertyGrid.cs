@@ -5,10 +5,14 @@ using BTLocalizerGUI;
 using Skybound.VisualTips;
 using Skybound.VisualTips.Rendering;
 using VisualHint.SmartPropertyGrid;
+using calravia.BTUtils.validation;
+using calravia.templates;
+using PropertyGrid = VisualHint.SmartPropertyGrid.PropertyGrid;
 
-namespace calravia.templates
+namespace calravia.common.Grids.PropertyGrids
 {
-  internal abstract class BTPropertyGrid : PropertyGrid
+  /// <summary>Base of the settings pages: the house look, trackbar snapping, error tips and the page's validity status.</summary>
+  public abstract class BTPropertyGrid : PropertyGrid
   {
     private const int DefaultTrackbarScale = 1;
     protected PropertyEnumerator RootEnum;
@@ -16,16 +20,27 @@ namespace calravia.templates
     protected string PreviousValue;
     protected ImageList[] ImageListValues;
     protected string NodeName;
+    protected NodeStatus CurrentNodeStatus;
+    protected StatusTags PrpTag;
     private readonly VisualTipProvider vtp = new VisualTipProvider();
     private readonly VisualTip visualTip = new VisualTip();
     private readonly int _elementNumber;
     private int _trackbarScale = DefaultTrackbarScale;
     private static Image _warningImage;
 
-    internal BTPropertyGrid(string nodeName)
+    public BTPropertyGrid() : this((string)null) { }
+
+    /// <summary>The images are the page's icons, the root category's first.</summary>
+    public BTPropertyGrid(ImageList imageList, string nodeName = null) : this(nodeName)
+    {
+      ImageList = imageList;
+    }
+
+    public BTPropertyGrid(string nodeName)
     {
       InPlaceCtrlVisible += TiPropertyGrid_InPlaceCtrlVisible;
       NodeName = nodeName;
+      CurrentNodeStatus = new NodeStatus(nodeName);
       Height = Screen.PrimaryScreen.WorkingArea.Height;
       Width = Screen.PrimaryScreen.WorkingArea.Width;
 
@@ -69,8 +84,21 @@ namespace calravia.templates
 
     // Methodes abstraites
     public abstract void SetData(object data);
-    public abstract void Draw(string nodeLabel);
+    /// <summary>Empties the page; the pages then append their rows from Id 0.</summary>
+    public virtual void Draw(string nodeLabel)
+    {
+      Clear();
+      Id = 0;
+    }
+
     public abstract bool CheckValidity();
+
+    /// <summary>Checks the page as mode says and hands back its status (the pages override it).</summary>
+    public virtual bool CheckValidity(ValidityCheckModes checkMode, out NodeStatus nodeStatus)
+    {
+      nodeStatus = CurrentNodeStatus;
+      return CheckValidity();
+    }
 
     protected void OnPropertyChanged(PropertyChangedEventArgs e, object arg)
     {
