@@ -122,7 +122,7 @@ namespace calravia.AddressBook
                     // Integer division runs before the cast, so the shown size is whole kilobytes
                     // rounded down: a limit of 204800 shows 200, and 1500 shows 1.
                     string dimLimit = Math.Round((double)(maxlenght / 1024), 0).ToString();
-                    MessageBox.Show(string.Format(LangRes.msgBox_imageDimErr, dimLimit));
+                    MessageBox.Show(string.Format(LangRes.msgBox_imageSizeErr, dimLimit));
                     return;
                 }
 
@@ -143,7 +143,7 @@ namespace calravia.AddressBook
                 // width limit is 256, even if the height limit is larger.
                 if (width > maxWlenght || height > maxHlenght)
                 {
-                    MessageBox.Show(string.Format(LangRes.msgBox_imageSizeErr, maxHlenght, maxWlenght));
+                    MessageBox.Show(string.Format(LangRes.msgBox_imageDimErr, maxWlenght, maxHlenght));
                     return;
                 }
 

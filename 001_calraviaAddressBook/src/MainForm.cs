@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using calravia.AddressBook.GUI;
 using System.Diagnostics;
 using calravia.AddressBook.DB;
 using System.IO;
@@ -19,10 +18,8 @@ using System.Threading;
 using System.Data.SQLite;
 using Janus.Windows.GridEX;
 using calravia.AddressBook.Utility;
-using calravia.AddressBook.Interfaces;
 using DevComponents.DotNetBar;
 using System.Xml.Serialization;
-using calravia.AddressBook.Exceptions;
 using calravia.AddressBook.DataSetImpDataTableAdapters;
 using calravia.common;
 
@@ -560,6 +557,7 @@ namespace calravia.AddressBook
                 dbutility.ReadXML(AppFolderManager.GetFolder(FolderType.impDBFolder),worker);
                 worker.ReportProgress(50);
                 dbutility.WriteDB(worker,e,DBUtility.DBType.importedData);
+                dbutility.SetDatasetConnectionString(DBUtility.DBType.importedData);
             
                 // The compatibility check runs after the data has been written, so a rejected
                 // archive still passes through the catch, which resets the import database.

@@ -1062,7 +1062,7 @@ namespace calravia.AddressBook.DB
 				VIEW_SYSTEM_ADDRESS_tmp.Columns.Add(tmpCol);
 			}
 
-			if (_currentView == MainForm.View.apt)
+			if (_currentView == MainForm.View.sysAddress)
 			{
 				// In the apartment view the image column is moved to position 1; in the block view
 				// it is moved to position 0. Other views keep the column where it was added.
@@ -1816,7 +1816,7 @@ namespace calravia.AddressBook.DB
 
 				// The configured template database overwrites the project file, and the merged
 				// in-memory data is then written into that fresh copy.
-				System.IO.File.Copy(System.IO.Path.Combine(AppFolderManager.GetFolder(FolderType.appDBFolder), System.Configuration.ConfigurationManager.AppSettings["dbTplName"]), System.IO.Path.Combine(prjAddbookDBPath, prjAddbookDBName), true);
+				System.IO.File.Copy(System.IO.Path.Combine(AppFolderManager.GetFolder(FolderType.appDBTplFolder), System.Configuration.ConfigurationManager.AppSettings["dbTplName"]), System.IO.Path.Combine(prjAddbookDBPath, prjAddbookDBName), true);
 				// Execution pauses half a second after the copy, before the file is reopened.
 				System.Threading.Thread.Sleep(500);
 				tmpDbManage.SetDatasetConnectionString(string.Format("data source={0}", System.IO.Path.Combine(prjAddbookDBPath, prjAddbookDBName)));

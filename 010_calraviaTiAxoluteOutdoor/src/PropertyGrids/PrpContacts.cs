@@ -344,12 +344,12 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                             {
                                 // Allowing no insert types only locks the setting to "0" and
                                 // leaves the stored insert type unchanged.
-                                case InsertModeAllowed.NONE:
+                                case InsertModeAllowed.numericAndAlphanumeric:
                                     AppHelper.PrjManager.GetXMLManager().SetInsertTypeLocked("0");
                                     break;
                                 // Allowing all insert types sets the lock to "1" and resets the
                                 // insert type to "0".
-                                case InsertModeAllowed.ALL:
+                                case InsertModeAllowed.numericOnly:
                                     AppHelper.PrjManager.GetXMLManager().SetInsertTypeLocked("1");
                                     AppHelper.PrjManager.GetXMLManager().SetInsertType("0");
                                     break;
