@@ -31,11 +31,8 @@ namespace calravia.TiAxoluteOutdoor.GUI.PropertyGrids
         {
         }
 
-        /// <summary>
-        /// nodeName is accepted but not passed on or stored.
-        /// </summary>
         public TiPropertyGrid(ImageList imageList, string nodeName)
-            : base(imageList)
+            : base(imageList, nodeName)
         {
         }
 
