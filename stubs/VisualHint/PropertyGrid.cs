@@ -265,7 +265,9 @@ namespace VisualHint.SmartPropertyGrid
             var list = new PropInPlaceList();
             list.Items.AddRange(p.Value.Choices ?? new object[] { p.Value.DisplayStringWithoutLook });
             list.SelectedIndex = IndexOfChoice(p.Value, list.Items.Count);
-            list.SelectionChangeCommitted += (s, a) => { if (s == _editor && list.SelectedIndex >= 0) Commit(p, list.SelectedItem); };
+            list.SelectionChangeCommitted += (s, a) => PickFromList(p, list);
+            list.DropDownClosed += (s, a) => PickFromList(p, list);
+            list.SelectedIndexChanged += (s, a) => { if (!list.DroppedDown) PickFromList(p, list); };
             if (p.Value.ImageList != null)
             {
                 list.DrawMode = DrawMode.OwnerDrawFixed;
@@ -280,6 +282,13 @@ namespace VisualHint.SmartPropertyGrid
                 };
             }
             return list;
+        }
+
+        // Mono and .NET report a choice through different events; a second report of the same value changes nothing.
+        private void PickFromList(Property p, PropInPlaceList list)
+        {
+            if (list == _editor && list.SelectedIndex >= 0)
+                Commit(p, list.SelectedItem);
         }
 
         private Control NewTrackbar(Property p)
@@ -321,7 +330,9 @@ namespace VisualHint.SmartPropertyGrid
             if (box == null || _committing)
                 return;
             var mask = SelectedProperty.Value.Look as PropertyMaskedEditLook;
-            Commit(SelectedProperty, mask == null ? box.Text : box.Text.TrimEnd(mask.PromptChar));
+            char prompt = mask == null ? '\0' : mask.PromptChar;
+            if (box.Text.TrimEnd(prompt) != SelectedProperty.Value.DisplayStringWithoutLook.TrimEnd(prompt))
+                Commit(SelectedProperty, box.Text.TrimEnd(prompt));
         }
 
         // Checks the mask, the value's type and the validator; a refused value raises ValueValidation and is not kept.
