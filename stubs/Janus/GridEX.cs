@@ -21,6 +21,7 @@ namespace Janus.Windows.GridEX
         private DataView view;
         private List<GridEXRow> rows = new List<GridEXRow>();
         private int current = -1;
+        private InheritableBoolean allowEdit;
         private bool rowsDirty, layoutDirty, scheduled, applying, formatting;
 
         public GridEX()
@@ -59,7 +60,7 @@ namespace Janus.Windows.GridEX
 
         public GridEXTable RootTable { get; private set; }
         public ImageList ImageList { get; set; }
-        public InheritableBoolean AllowEdit { get; set; }
+        public InheritableBoolean AllowEdit { get => allowEdit; set { allowEdit = value; LayoutChanged(); } }
         public EnterKeyBehavior EnterKeyBehavior { get; set; } = EnterKeyBehavior.NextCell;
         public GridEXFormatStyle FocusCellFormatStyle { get; } = new GridEXFormatStyle();
         public GridEXLayout DesignTimeLayout { get; set; }
