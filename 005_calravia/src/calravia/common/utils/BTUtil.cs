@@ -93,7 +93,7 @@ namespace calravia.common.utils
             using (ZipFile zip = new ZipFile())
             {
                 zip.Password = pwd;
-                foreach (MyZipEntry e in entries)
+                foreach (MyZipEntry e in entries.Where(x => File.Exists(x.FilePath)))
                     zip.AddFile(e.FilePath, e.FolderInZip);
                 zip.Save(zipPath);
             }
