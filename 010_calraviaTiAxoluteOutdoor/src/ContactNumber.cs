@@ -5,7 +5,7 @@ using System.Collections;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using calravia.TiAxoluteOutdoor.Utility;
-using calravia.TiAxoluteOutdoor.Utility.GenericUtility;
+using static calravia.TiAxoluteOutdoor.Utility.GenericUtility;
 
 #endregion
 

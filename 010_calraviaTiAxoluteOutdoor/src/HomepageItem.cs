@@ -6,7 +6,6 @@ using calravia.common.Exceptions;
 using calravia.BTUtils;
 using VisualHint.SmartPropertyGrid;
 using calravia.TiAxoluteOutdoor.Utility;
-using BTTemplate;
 using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
 using calravia.TiAxoluteOutdoor.GUI;
 

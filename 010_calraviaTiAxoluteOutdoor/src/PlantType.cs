@@ -1,8 +1,4 @@
-using calravia.AMS.TiAxoluteAssembly;
-using calravia.BTLanguageChooser;
-using calravia.BTLocalizerGUI;
 using calravia.BTUtils;
-using calravia.Language;
 using DevComponents.DotNetBar;
 using calravia.TiAxoluteOutdoor.Utility;
 using System;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using calravia.TiAxoluteOutdoor.Utility;
 using Janus.Windows.EditControls;
-using calravia.TiAxoluteOutdoor.Utility.Taw;
+using calravia.TiAxoluteOutdoor.Managers;
 
 namespace calravia.TiAxoluteOutdoor.GUI
 {

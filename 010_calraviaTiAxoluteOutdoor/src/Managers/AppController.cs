@@ -3,29 +3,25 @@
  * Singleton class that manage initial application events like launch mainform, init projects, etc...
  */
 
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+using BTLocalizerGUI.LocalizerWCF;
+
+using calravia.AddressBook;
+using calravia.BtESUWizard;
+using calravia.BtESUWizard.parameters;
+using calravia.BtESUWizard.utility;
+using calravia.common.BTLocalizer;
+using calravia.common.Exceptions;
+using calravia.common.ResManager;
+using calravia.common.utils;
+using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
+using calravia.TiAxoluteOutdoor.Utility;
+
 namespace calravia.TiAxoluteOutdoor.Managers {
-    using System;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-
-    using AMS.Profile;
-
-    using BTLocalizerGUI.LocalizerWCF;
-
-    using calravia.AddressBook;
-    using calravia.BtESUWizard;
-    using calravia.BtESUWizard.parameters;
-    using calravia.BtESUWizard.utility;
-    using calravia.common.BTLocalizer;
-    using calravia.common.Exceptions;
-    using calravia.common.ResManager;
-    using calravia.common.utils;
-    using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
-    using calravia.TiAxoluteOutdoor.GUI.PropertyGrids.Common;
-    using calravia.TiAxoluteOutdoor.GUI.PropertyGrids.TreeIcons;
-    using calravia.TiAxoluteOutdoor.Utility;
-
     #region DELEGATES
     /// <summary>
     /// Matches ManageLocalization so it can be re-invoked on the UI thread.
@@ -449,7 +445,7 @@ namespace calravia.TiAxoluteOutdoor.Managers {
             MainForm = new MainForm();
 
             BackgroundOperationDelegate doWorkDelegate = new BackgroundOperationDelegate(DisplayAction);
-            this.StartWaitFormWork(doWorkDelegate,
+            StartWaitFormWork(doWorkDelegate,
                                    GenericUtility.RM.GetString("pleaseWait"),
                                    DisplayOperation.loadPrj);
 

@@ -120,7 +120,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
 			
 		    // This path lies inside the system folder, so anything that clears the system folder
 		    // can also reach the homepage image.
-		    folder = new Folder(FolderType.homepageImgFolder, Path.Combine(AppDataFolder_BT, "system\\extra\\4"), FolderAttribute.temporary);
+		    folder = new Folder(FolderType.homepageImgFolder, Path.Combine(AppDataFolder_BT, "system", "extra", "4"), FolderAttribute.temporary);
 		    foldersDB.Add(folder.FolderType, folder);
    	
 		    folder = new Folder(FolderType.addBookDB_appdbTpl, Path.Combine(AppDataFolder_BT, "addBook_appdbTpl"), FolderAttribute.permanent);
@@ -169,6 +169,10 @@ namespace calravia.TiAxoluteOutdoor.Managers
 	    /// <summary>
 	    /// Any failure, including a lookup before Init, is logged and surfaces as BTException 2007.
 	    /// </summary>
+	    public static void ClearFolder(FolderType folder)
+	    {
+		    ClearFolder(folder, BTUtil.DeleteOptions.daPulire);
+	    }
 	    public static void ClearFolder(FolderType folder, BTUtil.DeleteOptions opt)
 	    {
 		    try

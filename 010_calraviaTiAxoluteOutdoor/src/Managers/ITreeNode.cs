@@ -35,6 +35,12 @@ namespace calravia.TiAxoluteOutdoor.Managers
 
         public abstract void SelectPropertyItem(int id);
 
+        /// <summary>
+        /// Item lists (GUI.ItemManager): no node holds a list of items, so these do nothing.
+        /// </summary>
+        public virtual void AddItem() { }
+        public virtual void ClearItem() { }
+
         public abstract TiPropertyGrid PropertyGrid
         {
             get;

@@ -36,6 +36,8 @@ namespace calravia.TiAxoluteOutdoor.Managers
 
         FileStatus _currentStatus = FileStatus.notSaved;
         string _fileName = string.Empty;
+        // the file being opened: it becomes the project file only on commit
+        string _openingFileName;
         #endregion
         #region variabili
         private OpenFileDialog _openFileDialog;
@@ -292,7 +294,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
 
             try
             {
-                _fileName = fileName;
+                _openingFileName = fileName;
 
                 BTUtil.UnzipAll(fileName, AppAttributes.DefaultPwd, workingFolder);
 
@@ -332,6 +334,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
         /// </summary>
         public void CommitOpen(out bool modified)
         {
+            _fileName = _openingFileName;
             _xmlManager.Load((_xmlManagerTmp.XmlDoc as XmlDocument).InnerXml, true, out modified);
 
             #region special case handling

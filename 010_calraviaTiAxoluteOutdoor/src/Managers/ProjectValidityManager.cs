@@ -24,6 +24,10 @@ namespace calravia.TiAxoluteOutdoor.Managers
         /// rest get the fast check. Only currentNode is redrawn, and only when redrawRequired is
         /// set.
         /// </summary>
+        internal void RecalculatePrjValidity(ITreeNode currentNode, bool redrawRequired)
+        {
+            RecalculatePrjValidity(currentNode, redrawRequired, false);
+        }
         internal void RecalculatePrjValidity(ITreeNode currentNode, bool redrawRequired,bool doAllChecks)
         {
             try

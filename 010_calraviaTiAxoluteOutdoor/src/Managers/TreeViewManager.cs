@@ -16,6 +16,8 @@ namespace calravia.TiAxoluteOutdoor.Managers
     /// </summary>
     public class TreeViewManager
     {
+        /// <summary>Indexes of the item-list button images (GUI.ItemManager).</summary>
+        public enum TreeViewImageIndex { BIN01, ADD01 }
         #region Members
         /// <summary>
         /// The array with all node names of the xml tree to build.

@@ -1,12 +1,9 @@
 using System;
 using System.Text;
-using calravia.TiAxoluteOutdoor.Model;
-using DevComponents.AdvTree;
 using System.Windows.Forms;
 using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
 using VisualHint.SmartPropertyGrid;
 using calravia.TiAxoluteOutdoor.Utility;
-using calravia.common.ExceptionManager;
 using calravia.TiAxoluteOutdoor.Managers;
 using calravia.common.Exceptions;
 using calravia.common.Grids;
@@ -93,7 +90,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
         base.Draw(_nodeAtt.Label);
         // The grid is placed before the selection and focus steps, which need it drawn and on a
         // form; FindForm returns null for a grid not on a form.
-        AppHelper.Controller.DrawPropertyGrid((PropertyGrid)_propertygrid, 0, 0, 2);
+        AppHelper.Controller.DrawPropertyGrid(_propertygrid, 0, 0, 2);
         SelectPropertyItem(_selectedPropertyId);
         _propertygrid.FindForm().ActiveControl = _propertygrid.InternalGrid;
       }

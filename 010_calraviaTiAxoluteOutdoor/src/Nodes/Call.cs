@@ -1,12 +1,9 @@
 using System;
 using System.Text;
-using calravia.TiAxoluteOutdoor.Model;
-using DevComponents.AdvTree;
 using System.Windows.Forms;
 using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
 using VisualHint.SmartPropertyGrid;
 using calravia.TiAxoluteOutdoor.Utility;
-using calravia.common.ExceptionManager;
 using calravia.TiAxoluteOutdoor.Managers;
 using calravia.common.Exceptions;
 using calravia.common.Grids;
@@ -90,7 +87,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
       try
       {
         base.Draw(_nodeAtt.Label);
-        AppHelper.Controller.DrawPropertyGrid((PropertyGrid)_propertygrid, 0, 0, 2);
+        AppHelper.Controller.DrawPropertyGrid(_propertygrid, 0, 0, 2);
         // This restores the setting last recorded in ChangedPropertyId. Before any change it is 0,
         // so a property with id 0 must exist.
         SelectPropertyItem(_selectedPropertyId);

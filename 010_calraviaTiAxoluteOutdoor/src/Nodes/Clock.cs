@@ -1,12 +1,9 @@
 using System;
 using System.Text;
-using calravia.TiAxoluteOutdoor.Model;
-using DevComponents.AdvTree;
 using System.Windows.Forms;
 using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
 using VisualHint.SmartPropertyGrid;
 using calravia.TiAxoluteOutdoor.Utility;
-using calravia.common.ExceptionManager;
 using calravia.TiAxoluteOutdoor.Managers;
 using calravia.common.Exceptions;
 using calravia.common.Grids;
@@ -89,7 +86,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
       try
       {
         base.Draw(_nodeAtt.Label);
-        AppHelper.Controller.DrawPropertyGrid((PropertyGrid)_propertygrid, 0, 0, 2);
+        AppHelper.Controller.DrawPropertyGrid(_propertygrid, 0, 0, 2);
         // This jumps back to the setting whose id was last stored in ChangedPropertyId.
         SelectPropertyItem(_selectedPropertyId);
         _propertygrid.FindForm().ActiveControl = _propertygrid.InternalGrid;

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using calravia.TiAxoluteOutdoor.Model;
-using DevComponents.AdvTree;
 using System.Windows.Forms;
 using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
 using VisualHint.SmartPropertyGrid;
 using calravia.TiAxoluteOutdoor.Utility;
-using calravia.common.ExceptionManager;
 using calravia.TiAxoluteOutdoor.Managers;
 using calravia.common.Exceptions;
 using calravia.common.Grids;
@@ -100,7 +97,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
         base.Draw(_nodeAtt.Label);
         // Unlike the leaf nodes, there is no selection or focus step; a category grid has no last
         // changed setting to restore.
-        AppHelper.Controller.DrawPropertyGrid((PropertyGrid)_propertygrid, 0, 0, 2);
+        AppHelper.Controller.DrawPropertyGrid(_propertygrid, 0, 0, 2);
       }
       catch (Exception ex)
       {

@@ -1,12 +1,9 @@
 using System;
 using System.Text;
-using calravia.TiAxoluteOutdoor.Model;
-using DevComponents.AdvTree;
 using System.Windows.Forms;
 using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
 using VisualHint.SmartPropertyGrid;
 using calravia.TiAxoluteOutdoor.Utility;
-using calravia.common.ExceptionManager;
 using calravia.TiAxoluteOutdoor.Managers;
 using calravia.common.Exceptions;
 using calravia.common.Grids;
@@ -89,7 +86,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
       try
       {
         base.Draw(_nodeAtt.Label);
-        AppHelper.Controller.DrawPropertyGrid((PropertyGrid)_propertygrid, 0, 0, 2);
+        AppHelper.Controller.DrawPropertyGrid(_propertygrid, 0, 0, 2);
         // The stored id must exist in the grid, or the lookup result is used without a check.
         SelectPropertyItem(_selectedPropertyId);
         // This gives keyboard focus to the inner grid; it needs the grid to be on a form.

@@ -1,5 +1,4 @@
 using calravia.BTUtils.validation;
-using calravia.common.GenericManagers;
 using calravia.common.Grids;
 using calravia.TiAxoluteOutdoor;
 using calravia.TiAxoluteOutdoor.Managers;

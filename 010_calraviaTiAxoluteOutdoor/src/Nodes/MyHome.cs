@@ -7,7 +7,6 @@ using VisualHint.SmartPropertyGrid;
 using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
 using calravia.TiAxoluteOutdoor;
 using calravia.BTUtils.validation;
-using calravia.common.GenericManagers;
 using calravia.common.Grids;
 using calravia.common.Exceptions;
 

@@ -1,7 +1,7 @@
 using VisualHint.SmartPropertyGrid;
 using System.Windows.Forms;
 using TiAxoluteOutdoor.Utility;
-using calravia.TiAxoluteOutdoor.Utility.GenericUtility;
+using static calravia.TiAxoluteOutdoor.Utility.GenericUtility;
 
 namespace calravia.TiAxoluteOutdoor.PropertyGrids
 {
@@ -33,12 +33,12 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
 			// A value made only of spaces is rejected as empty before the numeric check.
 			if (str == string.Empty)
 			{
-				PropertyValidatorBase.Message = RM.GetString("emptyValueError");
+				Message = RM.GetString("emptyValueError");
 				return false;
 			}
 			if (!FormalChecks.CheckNumericValueWithLenLimits(str, _minLen, _maxLen))
 		    {
-		        PropertyValidatorBase.Message = RM.GetString("mistakenPassword");
+		        Message = RM.GetString("mistakenPassword");
 		        return false;
 		    }
 			return true;

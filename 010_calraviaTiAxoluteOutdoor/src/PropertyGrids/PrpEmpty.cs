@@ -6,7 +6,7 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
 using calravia.TiAxoluteOutdoor.Utility;
-using calravia.TiAxoluteOutdoor.Utility.GenericUtility;
+using static calravia.TiAxoluteOutdoor.Utility.GenericUtility;
 using calravia.common.Grids;
 using calravia.common.Grids.PropertyGrids;
 using calravia.common.Exceptions;

@@ -287,7 +287,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
 
                 // Open property editor in this control, set current value then show it   
                 // (onPropertyChanged is called only if a new value has been selected in the form)
-                var type = (idPrp == 3) ? IPType.MASK : IPType.IP;
+                var type = (idPrp == 3) ? IPType.mask : IPType.classicIP;
                 // Ids 2, 3 and 4 are the address, mask and router; only the mask uses the MASK
                 // type.
                 var subType = IPSubType.ip;

@@ -11,7 +11,7 @@ using calravia.common.Grids;
 using calravia.common.Grids.PropertyGrids;
 using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
 using calravia.TiAxoluteOutdoor.Utility;
-using calravia.TiAxoluteOutdoor.Utility.GenericUtility;
+using static calravia.TiAxoluteOutdoor.Utility.GenericUtility;
 using TiAxoluteOutdoor.Utility;
 using calravia.common.Exceptions;
 using calravia.BTUtils.validation;

@@ -11,7 +11,6 @@ using calravia.TiAxoluteOutdoor.Utility;
 
 using VisualHint.SmartPropertyGrid;
 using calravia.common.Grids.PropertyGrids;
-using calravia.common.Grids.XmlManaged;
 
 namespace calravia.TiAxoluteOutdoor.PropertyGrids
 {

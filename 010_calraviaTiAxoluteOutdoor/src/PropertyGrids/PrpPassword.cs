@@ -8,7 +8,6 @@ using calravia.BTUtils.validation;
 using calravia.common.Exceptions;
 using calravia.common.Grids;
 using VisualHint.SmartPropertyGrid;
-using calravia.common.Grids.XmlManaged;
 
 using calravia.TiAxoluteOutdoor.Utility;
 

@@ -12,7 +12,6 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
     using calravia.common.Grids.PropertyGrids;
     using calravia.common.utils;
     using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
-    using calravia.TiAxoluteOutdoor.Project;
     using calravia.TiAxoluteOutdoor.Utility;
     using FormalChecks = global::TiAxoluteOutdoor.Utility.FormalChecks;
 

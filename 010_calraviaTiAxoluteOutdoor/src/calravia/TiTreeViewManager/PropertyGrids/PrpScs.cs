@@ -13,7 +13,6 @@ namespace calravia.TiTreeViewManager.PropertyGrids
     using calravia.common.utils;
     using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
     using calravia.TiAxoluteOutdoor.PropertyGrids;
-    using calravia.TiAxoluteOutdoor.Project;
     using calravia.TiAxoluteOutdoor.Utility;
     using FormalChecks = global::TiAxoluteOutdoor.Utility.FormalChecks;
 
