@@ -44,6 +44,7 @@ namespace Janus.Windows.UI.CommandBars
         public CommandStyle CommandStyle { get; set; }
         public CommandType CommandType { get; set; }
         public InheritableBoolean IsEditableControl { get; set; }
+        public InheritableBoolean Checked { get; set; }
         public UICommandCollection Commands => commands.Count == 0 && Master != null ? Master.Commands : commands;
 
         public string Text
@@ -62,12 +63,6 @@ namespace Janus.Windows.UI.CommandBars
         {
             get => Master != null ? Master.IsChecked : isChecked;
             set { if (Master != null) Master.IsChecked = value; else isChecked = value; Changed(); }
-        }
-
-        public InheritableBoolean Checked
-        {
-            get => IsChecked ? InheritableBoolean.True : InheritableBoolean.False;
-            set => IsChecked = value == InheritableBoolean.True;
         }
 
         public InheritableBoolean Enabled { get => enabled; set { enabled = value; Changed(); } }

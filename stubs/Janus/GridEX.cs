@@ -166,6 +166,12 @@ namespace Janus.Windows.GridEX
 
         protected override void Select(bool directed, bool forward) => surface.Focus();
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) Bind(null);
+            base.Dispose(disposing);
+        }
+
         private List<GridEXRow> Rows
         {
             get
