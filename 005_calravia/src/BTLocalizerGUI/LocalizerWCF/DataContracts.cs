@@ -15,6 +15,7 @@ namespace BTLocalizerGUI.LocalizerWCF
     public class LPZFile
     {
         [DataMember] public string PackageName { get; set; }
+        [DataMember] public string Version { get; set; }
         [DataMember] public List<SupportedLanguage> SupportedLanguages { get; set; }
         [DataMember] public List<string> UnicodeRangeList { get; set; }
         [DataMember] public List<FileForDevice> FilesForDevice { get; set; }
