@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.ServiceModel;
+using System.Windows.Forms;
+using BTLocalizerGUI.LocalizerWCF;
+using calravia.common.BTLocalizer;
+using calravia.common.BTLocalizerService;
+using Xunit;
+
+namespace calravia.Tests
+{
+    /// <summary>
+    /// The language-package dialog against the localizer service hosted here on 127.0.0.1, with the shipped sample
+    /// package gl01 (firmware 02, devices 349140/349141) and packages for another firmware and another device.
+    /// </summary>
+    [Collection("Dialogs")]
+    public class LocalizerTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "lpz" + Guid.NewGuid().ToString("N"));
+        private readonly ServiceHost _host;
+        private readonly List<Device> _devices = new List<Device> { new Device { Code = "349140" }, new Device { Code = "349141" } };
+
+        public LocalizerTests()
+        {
+            string packages = Directory.CreateDirectory(Path.Combine(_dir, "packages")).FullName;
+            ZipFile.CreateFromDirectory(SamplePackage(), Path.Combine(packages, "gl01.lpz"));
+            Package(packages, "gl31", "1.0.0", "03", "349140", "0400-04FF");
+            Package(packages, "gl31", "1.2.0", "03", "349140", "0400-04FF");
+            Package(packages, "gl40", "1.0.0", "02", "111111", "0020-007E");
+            LocalizationGUILauncher.ServiceAddress = Address();
+            _host = LocalizerService.Start(LocalizationGUILauncher.ServiceAddress, packages);
+        }
+
+        public void Dispose()
+        {
+            _host.Close();
+            Directory.Delete(_dir, true);
+        }
+
+        private static string SamplePackage([CallerFilePath] string here = null)
+        {
+            return Path.Combine(Path.GetDirectoryName(here), "..", "..", "003_calraviacommonBTLocalizerService", "packages", "gl01");
+        }
+
+        private static void Package(string folder, string id, string version, string firmware, string device, string ranges)
+        {
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(folder, id + "_" + version + ".lpz"), ZipArchiveMode.Create))
+            {
+                using (StreamWriter w = new StreamWriter(zip.CreateEntry("index.txt").Open()))
+                    w.Write("id={0}\nversion={1}\nfirmware={2}\ndevices={3}\ndefault=ru\nlang.ru={4}\n", id, version, firmware, device, ranges);
+                using (StreamWriter w = new StreamWriter(zip.CreateEntry("texts_ru.txt").Open()))
+                    w.Write("call=...");
+            }
+        }
+
+        /// <summary>An address on a free port of this machine.</summary>
+        private static string Address()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return "http://127.0.0.1:" + port + "/BTLocalizerService";
+        }
+
+        private void Show(LocalizationGUILauncher launcher, Action<Form> act)
+        {
+            DialogDriver.Drive(() => launcher.ShowDialog("CalraVia", "Language package", null, 604, 515, _devices, "02",
+                Path.Combine(_dir, "lpzContent"), _dir, "en", Path.Combine(_dir, "log")), act);
+        }
+
+        private static string[] Items(Form f, string list)
+        {
+            return DialogDriver.Find<ListBox>(f, list).Items.Cast<string>().ToArray();
+        }
+
+        [Fact]
+        public void ListsThePackagesForTheDevicesAndFirmware()
+        {
+            LocalizationGUILauncher launcher = new LocalizationGUILauncher();
+            Show(launcher, f =>
+            {
+                Assert.Equal(new[] { "gl01 1.0.0" }, Items(f, "lstPackages"));
+                Assert.Equal(new[] { "en", "it", "fr", "de" }, Items(f, "lstLanguages"));
+                Assert.Equal("en", DialogDriver.Find<ListBox>(f, "lstLanguages").SelectedItem);
+                DialogDriver.Find<Button>(f, "btnCancel").PerformClick();
+            });
+            Assert.True(launcher.Cancel());
+            Assert.False(launcher.HasBeenSelectedLPZ());
+        }
+
+        [Fact]
+        public void ChoosingAPackageSavesItsFilesAndKeepsTheChoice()
+        {
+            LocalizationGUILauncher launcher = new LocalizationGUILauncher();
+            Show(launcher, f =>
+            {
+                DialogDriver.Find<ListBox>(f, "lstLanguages").SelectedItem = "fr";
+                Assert.Equal("Characters: 0020-007E:00C0-00FF:0152-0153", DialogDriver.Find<Label>(f, "lblInfo").Text);
+                DialogDriver.Find<Button>(f, "btnOK").PerformClick();
+            });
+            Assert.False(launcher.Cancel());
+            Assert.False(launcher.IsBusy());
+            Assert.True(launcher.HasBeenSelectedLPZ());
+            LPZFile lpz = launcher.getSelectedLPZ();
+            Assert.True(launcher.GetResult().Success);
+            Assert.Equal("gl01", lpz.PackageName);
+            Assert.Equal(new[] { "0020-007E", "00C0-00FF", "0152-0153" }, lpz.UnicodeRangeList);
+            Assert.Equal(new[] { "texts_de.txt", "texts_en.txt", "texts_fr.txt", "texts_it.txt" }, lpz.FilesForDevice.Select(x => x.Name).OrderBy(n => n));
+            Assert.All(lpz.FilesForDevice, x => Assert.True(File.Exists(Path.Combine(_dir, "lpzContent", x.Name))));
+            Assert.Equal("fr", launcher.getSelectedLanguage().Id);
+            Assert.Equal("en", launcher.getDefaultLanguage(lpz).Id);
+            Assert.True(launcher.GetResult().Success);
+        }
+
+        [Fact]
+        public void AnUnreachableServiceGivesAnErrorResult()
+        {
+            _host.Close();
+            LocalizationGUILauncher launcher = new LocalizationGUILauncher();
+            Show(launcher, f =>
+            {
+                Assert.Empty(Items(f, "lstPackages"));
+                Assert.False(DialogDriver.Find<Button>(f, "btnOK").Enabled);
+                Assert.NotEqual("", DialogDriver.Find<Label>(f, "lblInfo").Text);
+                DialogDriver.Find<Button>(f, "btnCancel").PerformClick();
+            });
+            Assert.False(launcher.GetResult().Success);
+            Assert.NotEmpty(launcher.GetResult().Message);
+            Assert.Null(launcher.getDefaultLanguage(new LPZFile { PackageName = "gl01", Version = "1.0.0" }));
+            Assert.False(launcher.GetResult().Success);
+        }
+
+        [Fact]
+        public void TheServiceAnswersFromItsPackages()
+        {
+            WCFServiceClient client = new WCFServiceClient(new BasicHttpBinding(), new EndpointAddress(LocalizationGUILauncher.ServiceAddress));
+            try
+            {
+                Assert.Equal(4, client.getNumberOfLPZ());
+                Assert.Equal(new[] { "gl31 1.2.0" }, client.getLatestLPZs("03").Select(x => x.PackageName + " " + x.Version));
+                Assert.Equal(new[] { "gl40" }, client.getLPZs(true).Select(x => x.PackageName));
+                Assert.Equal(new[] { "de", "en", "fr", "it" }, client.getLanguagesFromDevicesAndFWVersion(_devices, "02").Select(l => l.Id).OrderBy(n => n));
+                Assert.Empty(client.getLPZsFromLanguageDevicesANDFWVersion(new SupportedLanguage { Id = "ru" }, _devices, "02"));
+                List<LPZFile> all = client.getLPZs(false);
+                Assert.True(client.isUpToDateLPZLists(all));
+                Assert.False(client.isUpToDateLPZLists(all.Skip(1).ToList()));
+                Assert.Null(client.getLPZ("gl31", "9.9"));
+                Assert.False(client.GetResult().Success);
+                Assert.Contains("gl31 9.9", client.GetResult().Message);
+            }
+            finally
+            {
+                client.Abort();
+            }
+        }
+    }
+}
