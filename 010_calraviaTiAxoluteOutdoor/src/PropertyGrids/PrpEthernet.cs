@@ -221,11 +221,12 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                 int idPrp = e.PropertyEnum.Property.Id;
 
                 // Nothing is written when the trimmed text equals the stored previous value or
-                // when the property is tagged "KO".
+                // when the property is tagged "KO"; the addresses, already written by the button
+                // handler, are revalidated even then.
                 if (currValue != prevValue)
                 {
                     // Control property tag
-                    if (e.PropertyEnum.Property.Tag.ToString() != "KO")
+                    if (idPrp != 1 || e.PropertyEnum.Property.Tag.ToString() != "KO")
                     {
                         switch (idPrp)
                         {

@@ -321,8 +321,8 @@ namespace calravia.TiTreeViewManager.PropertyGrids
                         nodeStatus.AddErrorInternal(prop.Id.ToString(), message);
                     }
                 }
-                // offsetIU
-                if (AppHelper.PrjManager.GetXMLManager().GetOffsetIUAddress() != "")
+                // offsetIU (the row Draw shows only in working mode "0")
+                if (this._communicationMode != "" && this._workingMode == "0")
                 {
                     prop = base.FindProperty(3).Property;
                     propertyStringValue = AppHelper.PrjManager.GetXMLManager().GetOffsetIUAddress();
