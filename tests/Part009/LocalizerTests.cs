@@ -69,7 +69,7 @@ namespace calravia.Tests
             return "http://127.0.0.1:" + port + "/BTLocalizerService";
         }
 
-        private void Show(LocalizationGUILauncher launcher, Action<Form> act)
+        private void Show(LocalizationGUILauncher launcher, Action<LocalizerForm> act)
         {
             DialogDriver.Drive(() => launcher.ShowDialog("CalraVia", "Language package", null, 604, 515, _devices, "02",
                 Path.Combine(_dir, "lpzContent"), _dir, "en", Path.Combine(_dir, "log")), act);
