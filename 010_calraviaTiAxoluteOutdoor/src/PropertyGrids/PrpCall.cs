@@ -91,11 +91,11 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             {
                 base.Draw(nodeLabel);
 
-                // Id is incremented before the root, so the root takes id 1 and the managed
+                // The root takes id 0 (Call.DrawNode selects it before any change) and the managed
                 // properties take 2, 3 and 5, matching the switch cases and FindProperty calls.
                 Id ++;
                 // root node
-                RootEnum = AppendRootCategory(Id, nodeLabel);
+                RootEnum = AppendRootCategory(0, nodeLabel);
                 RootEnum.Property.ImageIndex = 0;
                 RootEnum.Property.Tag = "OK";
                 RootEnum.Property.Comment = GenericUtility.RM.GetString("callDesc");
@@ -266,8 +266,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                             AppHelper.PrjManager.GetXMLManager().SetInsertType(((PropInPlaceList)this.InPlaceControl).SelectedIndex.ToString());
                             break;
                         case 3:
-                            // The timeout change does not set somethingChanged, so PreviousValue
-                            // is not updated and the project is not revalidated for this property.
+                            somethingChanged = true;
                             AppHelper.PrjManager.GetXMLManager().SetLocalRecallTime(((PropInPlaceList)this.InPlaceControl).SelectedIndex.ToString());
                             // aggiorna il databse con i valori, una volta cambiato il timeout
                             if (AppController.IsAppDBPresent())
