@@ -57,6 +57,10 @@ namespace calravia.TiAxoluteOutdoor.Managers
         /// </summary>
         ITreeNode _clockNode;
         /// <summary>
+        /// Language Node (the device language, under general parameters)
+        /// </summary>
+        ITreeNode _languageNode;
+        /// <summary>
         /// Security Node
         /// </summary>
         ITreeNode _securityNode;
@@ -168,6 +172,9 @@ namespace calravia.TiAxoluteOutdoor.Managers
                 _clockNode = new Nodes.Clock();
                 _nodesCollection.Add(_clockNode);
                 GenericUtility.Log("[TreeViewManager][InitNodes] Clock OK");
+
+                _languageNode = new Nodes.Language();
+                _nodesCollection.Add(_languageNode);
 
                 _securityNode = new Nodes.Security();
                 _nodesCollection.Add(_securityNode);
@@ -310,6 +317,8 @@ namespace calravia.TiAxoluteOutdoor.Managers
                     AppHelper.Controller.AddSecondLevelNode(firstLevelNode, na.Name, na.Label, na.ImageKey);
                 #endregion
 
+                na = _languageNode.GetNodeAttributes();
+                na.PhyTreeNode = AppHelper.Controller.AddSecondLevelNode(firstLevelNode, na.Name, na.Label, na.ImageKey);
                 #endregion
 
                 #region Connections Section

@@ -15,7 +15,7 @@ using System.Collections.Generic;
 namespace calravia.TiAxoluteOutdoor.Nodes
 {
   /// <summary>
-  /// Category node for general settings; its only subcategory is the clock.
+  /// Category node for general settings; its subcategories are the clock and the device language.
   /// </summary>
   internal class GeneralParameters : ITreeNode
   {
@@ -77,6 +77,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
         // Subcategory names must match the keys the generic category grid expects, such as
         // "clock".
         _subcat.Add("clock");
+        _subcat.Add("language");
 
         _propertygrid = new PrpGenericCategory(GeneralParameters._name, _subcat, _imageList);
         base.Draw(_nodeAtt.Label);
