@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -158,6 +159,17 @@ namespace calravia.Tests.Part010
         internal static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        internal static string Text(string key)
+        {
+            return GenericUtility.RM.GetString(key);
+        }
+
+        /// <summary>The colour of the node in the tree: red with errors, orange with warnings.</summary>
+        internal static Color NodeColor(string node)
+        {
+            return AppHelper.TreeManager.GetClassFromNodeName(node).GetNodeAttributes().PhyTreeNode.ForeColor;
         }
 
         /// <summary>The text of an element of the project's conf.xml.</summary>
