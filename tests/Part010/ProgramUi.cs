@@ -28,6 +28,7 @@ namespace calravia.Tests.Part010
         internal static SaveFileDialog SaveDialog;
         static Form _ui;
         static readonly object Lock = new object();
+        static readonly FieldInfo InvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
 
         /// <summary>
         /// Runs f on the UI thread, created on first use with the program started on it. The program
@@ -47,10 +48,6 @@ namespace calravia.Tests.Part010
                         {
                             _ui = new Form();
                             IntPtr h = _ui.Handle;
-                            // Mono posts every WindowsFormsSynchronizationContext call (the wait window's
-                            // background work reports there) through one control, made on the thread of the
-                            // first control in the process, which may be another test's: this thread gets it.
-                            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, _ui);
                             OpenDialog = new OpenFileDialog();
                             SaveDialog = new SaveFileDialog();
                             foreach (string dll in new[] { "appParams.dll", "appResources.dll" })
@@ -81,10 +78,22 @@ namespace calravia.Tests.Part010
                         throw error;
                     }
                 }
-                IAsyncResult r = _ui.BeginInvoke(f);
-                if (!r.AsyncWaitHandle.WaitOne(120000))
-                    throw new TimeoutException("UI blocked by: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.Text)));
-                return (T)_ui.EndInvoke(r);
+                // Mono posts every WindowsFormsSynchronizationContext call (the wait window's background
+                // work reports there) through one control, made on the thread of the first control in the
+                // process, which may be another test's: this thread has it while its test runs.
+                object previous = InvokeControl.GetValue(null);
+                InvokeControl.SetValue(null, _ui);
+                try
+                {
+                    IAsyncResult r = _ui.BeginInvoke(f);
+                    if (!r.AsyncWaitHandle.WaitOne(120000))
+                        throw new TimeoutException("UI blocked by: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.Text)));
+                    return (T)_ui.EndInvoke(r);
+                }
+                finally
+                {
+                    InvokeControl.SetValue(null, previous);
+                }
             }
         }
 

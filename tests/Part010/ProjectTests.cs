@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using calravia.TiAxoluteOutdoor;
+using calravia.TiAxoluteOutdoor.Managers;
+using calravia.TiAxoluteOutdoor.Utility;
+using Xunit;
+using static calravia.Tests.Part010.ProgramUi;
+
+namespace calravia.Tests.Part010
+{
+    /// <summary>
+    /// The program's project jobs, as the program runs them (ProgramUi): new project, save, open, a
+    /// change to save.
+    /// </summary>
+    [Collection(ProgramUi.Name)]
+    public class ProjectTests
+    {
+        /// <summary>Save As through the save dialog, to a new .wwz file.</summary>
+        static string SaveAs(MainForm form)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".wwz");
+            SaveDialog.FileName = path;
+            Accept();
+            Assert.True(AppHelper.Controller.SaveProject(form, false, true));
+            return path;
+        }
+
+        static bool Open(MainForm form, string path)
+        {
+            OpenDialog.FileName = path;
+            Accept();
+            return AppHelper.Controller.OpenProject(form, true);
+        }
+
+        [Fact]
+        public void NewProjectFromTheDefaultConfigurationHasTheSettingsTree()
+        {
+            string tree = Ui(() => {
+                MainForm form = NewProject("Villa", 1);
+                Func<TreeNode, string> dump = null;
+                dump = n => n.Name + (n.Nodes.Count == 0 ? "" : "(" + string.Join(",", n.Nodes.Cast<TreeNode>().Select(dump)) + ")");
+                Assert.Equal("Villa", form.treeView.Nodes[0].Text);
+                Assert.Equal("40", AppHelper.PrjManager.GetXMLManager().GetSpeaker());
+                Assert.False(AppHelper.PrjManager.IsSaved() || AppHelper.PrjManager.IsModified());
+                return dump(form.treeView.Nodes[0]);
+            });
+            Assert.Equal("root_node(generalparams_node(clock_node,language_node),connections_node(ethernet_node,scs_node,cdp_node),"
+                + "security_node(authentication_node),settings_node(call_node,contacts_node,setup_node(video_node,audio_node,lightPoint_node),"
+                + "homepage_node,password_node))", tree);
+        }
+
+        [Fact]
+        public void ASavedProjectOpensAgainWithItsValues()
+        {
+            Ui(() => {
+                MainForm form = NewProject("Saved", 0);
+                XMLManager xml = AppHelper.PrjManager.GetXMLManager();
+                xml.SetEthIPAddress("10.0.0.7");
+                string path = SaveAs(form);
+                Assert.True(AppHelper.PrjManager.IsSaved() && !AppHelper.PrjManager.IsModified());
+                xml.SetEthIPAddress("10.0.0.8");
+                xml.SetName("Changed");
+
+                Assert.True(Open(form, path));
+                Assert.True(form.IsDisposed);
+                var opened = (MainForm)AppController.MainFormRef;
+                Assert.Equal("Saved", opened.treeView.Nodes[0].Text);
+                Assert.Equal("10.0.0.7", AppHelper.PrjManager.GetXMLManager().GetEthIPAddress());
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void AChangedValueMarksTheProjectModifiedAndSaveClearsIt()
+        {
+            Ui(() => {
+                MainForm form = NewProject("Modified", 0);
+                string path = SaveAs(form);
+                AppHelper.PrjManager.GetXMLManager().SetOpenPassword("4321");
+                Assert.True(AppHelper.PrjManager.IsModified());
+                Assert.True(AppHelper.Controller.SaveProject(form, false));
+                Assert.False(AppHelper.PrjManager.IsModified());
+                Assert.True(Open(form, path));
+                Assert.Equal("4321", AppHelper.PrjManager.GetXMLManager().GetOpenPassword());
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void OpeningAFileThatIsNoProjectKeepsTheOpenProject()
+        {
+            string other = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".wwz");
+            File.WriteAllText(other, "not a project");
+            Ui(() => {
+                MainForm form = NewProject("Kept", 0);
+                string path = SaveAs(form);
+                Assert.False(Open(form, other));
+                Assert.Same(form, AppController.MainFormRef);
+                Assert.False(form.IsDisposed);
+                Assert.Equal("Kept", form.treeView.Nodes[0].Text);
+
+                // The project is still saved to its own file.
+                AppHelper.PrjManager.GetXMLManager().SetName("Kept2");
+                Assert.True(AppHelper.Controller.SaveProject(form, false));
+                Assert.True(Open(form, path));
+                Assert.Equal("Kept2", AppHelper.PrjManager.GetXMLManager().GetName());
+                return 0;
+            });
+            Assert.Equal("not a project", File.ReadAllText(other));
+        }
+    }
+}
