@@ -166,6 +166,8 @@ namespace calravia.Tests.Part010.Pages
         [InlineData(1, "scs_node", 2, "100001", "mistakenAddressFormal", "100000")]
         [InlineData(1, "cdp_node", 1, "100001", "mistakenAddressFormal", "100000")]
         [InlineData(0, "authentication_node", 1, "", "emptyValueError", null)]
+        [InlineData(0, "password_node", 1, "1234", "mistakenPassword", null)]
+        [InlineData(0, "password_node", 2, "", "emptyValueError", null)]
         public void ABadTypedValueIsRefused(int workingMode, string node, int id, string value, string message, string max)
         {
             Ui(() => {
@@ -192,6 +194,15 @@ namespace calravia.Tests.Part010.Pages
         [InlineData(0, "scs_node", 3, "//ip_data//devices/offset_iu_callout", "100001", "mistakenAddressOffsetIU")]
         [InlineData(1, "cdp_node", 1, "//ip_data//sbs//device1/sys_addr", "100001", "mistakenPasswordOpen")]
         [InlineData(0, "authentication_node", 1, "//setup//sicurezza/pwd_open", "12a", "mistakenPasswordOpen")]
+        [InlineData(0, "call_node", 2, "//pe_param//call_param/insert_type", "2", "mistakenInsertType")]
+        [InlineData(0, "contacts_node", 2, "//pe_param//contacts/size", "18", "mistakenSize")]
+        [InlineData(0, "contacts_node", 3, "//pe_param//contacts/order_type", "2", "mistakenOrderType")]
+        [InlineData(0, "contacts_node", 4, "//pe_param//contacts/order_by", "x", "mistakenOrderBy")]
+        [InlineData(0, "video_node", 1, "//pe_param//display_settings//screensaver/timeout", "61", "mistakenTimeout")]
+        [InlineData(0, "video_node", 2, "//pe_param//display_settings/brightness", "256", "mistakenTimeout")]
+        [InlineData(0, "audio_node", 2, "//pe_param//audio_settings/volume_mic", "101", "mistakenBrightness")]
+        [InlineData(0, "lightPoint_node", 2, "//pe_param//light_settings/light_addr", "10", "mistakenLightPoint")]
+        [InlineData(0, "password_node", 1, "//pe_param//password/administrator", "1234", "mistakenPassword")]
         public void ABadValueInTheProjectMarksItsPageAndNode(int workingMode, string node, int id, string xpath, string value, string message)
         {
             Ui(() => {
