@@ -56,7 +56,7 @@ namespace calravia.Tests.Part010
                                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll), target, true);
                                 AppDomain.CurrentDomain.DomainUnload += (s, e) => File.Delete(target);
                             }
-                            // Open runs the language-package step unless told not to (its service comes with its own issue).
+                            // Open runs the language-package step unless told not to: only LocalizerOpenTests run it, with their service.
                             AppAttributes.UseLocalizator = false;
                             Program.Start(OpenDialog, SaveDialog);
                         }
@@ -116,6 +116,12 @@ namespace calravia.Tests.Part010
                 answer(dlg);
             };
             timer.Start();
+        }
+
+        /// <summary>A path for a new file in a folder of its own, so that a file dialog lists that one file.</summary>
+        internal static string NewFile(string extension)
+        {
+            return Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName, "project" + extension);
         }
 
         /// <summary>Presses the accept button of the next modal dialog that has one (file dialogs).</summary>

@@ -18,9 +18,9 @@ namespace calravia.Tests.Part010
     public class ProjectTests
     {
         /// <summary>Save As through the save dialog, to a new .wwz file.</summary>
-        static string SaveAs(MainForm form)
+        internal static string SaveAs(MainForm form)
         {
-            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".wwz");
+            string path = NewFile(".wwz");
             SaveDialog.FileName = path;
             Accept();
             Assert.True(AppHelper.Controller.SaveProject(form, false, true));
@@ -91,7 +91,7 @@ namespace calravia.Tests.Part010
         [Fact]
         public void OpeningAFileThatIsNoProjectKeepsTheOpenProject()
         {
-            string other = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".wwz");
+            string other = NewFile(".wwz");
             File.WriteAllText(other, "not a project");
             Ui(() => {
                 MainForm form = NewProject("Kept", 0);
