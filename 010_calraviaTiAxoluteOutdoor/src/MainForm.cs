@@ -61,6 +61,12 @@ namespace calravia.TiAxoluteOutdoor
             file.DropDownItems.Add(GenericUtility.RM.GetString("exit"), null, (s, e) => Close());
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(file);
+            ToolStripMenuItem device = new ToolStripMenuItem(GenericUtility.RM.GetString(DeviceCaption + "Default"));
+            device.DropDownItems.Add(GenericUtility.RM.GetString(DeviceCaption + "Download"), null, (s, e) => DeviceJob(() => AppHelper.Controller.DownloadExtraAndConfAction(this, true)));
+            device.DropDownItems.Add(GenericUtility.RM.GetString(DeviceCaption + "Upload"), null, (s, e) => DeviceJob(() => AppHelper.Controller.UploadAction(this, true)));
+            device.DropDownItems.Add(GenericUtility.RM.GetString(DeviceCaption + "FirmwareUpdate"), null, (s, e) => DeviceJob(() => AppHelper.Controller.UpdateFirmwareAction(this, true)));
+            device.DropDownItems.Add(GenericUtility.RM.GetString(DeviceCaption + "DeviceInfo"), null, (s, e) => DeviceJob(AppHelper.Controller.RequestDeviceInfoAction));
+            menu.Items.Add(device);
 
             Controls.Add(tableLayoutPanel);
             Controls.Add(treeView);
@@ -72,6 +78,22 @@ namespace calravia.TiAxoluteOutdoor
             AppHelper.PrjManager.SetParentForm = this;
             FormClosing += MainForm_FormClosing;
             GenericUtility.ThemeParser.ApplyTheme(this);
+        }
+
+        /// <summary>Texts of the device jobs (the wizard's captions).</summary>
+        internal const string DeviceCaption = "tiaxolutembp.btesuWiz.caption.";
+
+        /// <summary>Runs a device job of AppController, showing what goes wrong.</summary>
+        internal static void DeviceJob(Action job)
+        {
+            try
+            {
+                job();
+            }
+            catch (Exception ex)
+            {
+                GenericUtility.ManageException(ex, "[MainForm][DeviceJob]");
+            }
         }
 
         internal void ToggleSaveButtonState(bool enabled)

@@ -1,12 +1,13 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using calravia.common.BTLanguageChooser;
 using calravia.TiAxoluteOutdoor.Utility;
 
 namespace calravia.TiAxoluteOutdoor
 {
     /// <summary>
-    /// Start window, shown while no project is open: new project, open a project, exit.
+    /// Start window, shown while no project is open: new project, open a project, the program's language, exit.
     /// AppController disposes it once a main window is on screen.
     /// </summary>
     public class StartMenu : Form
@@ -16,7 +17,7 @@ namespace calravia.TiAxoluteOutdoor
         public StartMenu()
         {
             Text = AppAttributes.SoftwareFriendlyName;
-            ClientSize = new Size(320, 200);
+            ClientSize = new Size(320, 250);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             StartPosition = FormStartPosition.CenterScreen;
@@ -24,8 +25,18 @@ namespace calravia.TiAxoluteOutdoor
             FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(60, 20, 0, 0) };
             AddButton(panel, "new", (s, e) => NewProjectForm.Run(this));
             AddButton(panel, "open", Open_Click);
+            // A saved project is sent as it is, without a main window.
+            AddButton(panel, MainForm.DeviceCaption + "Download", (s, e) => MainForm.DeviceJob(() => {
+                if (AppHelper.Controller.OpenProject(this, false))
+                    AppHelper.Controller.DownloadExtraAndConfAction(this, false);
+            }));
+            AddButton(panel, MainForm.DeviceCaption + "Upload", (s, e) => MainForm.DeviceJob(() => AppHelper.Controller.UploadAction(this, false)));
+            AddButton(panel, MainForm.DeviceCaption + "FirmwareUpdate", (s, e) => MainForm.DeviceJob(() => AppHelper.Controller.UpdateFirmwareAction(this, false)));
+            AddButton(panel, MainForm.DeviceCaption + "DeviceInfo", (s, e) => MainForm.DeviceJob(AppHelper.Controller.RequestDeviceInfoAction));
+            AddButton(panel, "language", Language_Click);
             AddButton(panel, "exit", (s, e) => Close());
             Controls.Add(panel);
+            ClientSize = new Size(320, 40 + panel.Controls.Count * 50);
             FormClosing += StartMenu_FormClosing;
             GenericUtility.ThemeParser.ApplyTheme(this);
         }
@@ -47,6 +58,14 @@ namespace calravia.TiAxoluteOutdoor
             {
                 GenericUtility.ManageException(ex, "[StartMenu][Open]");
             }
+        }
+
+        /// <summary>The program's language (GenericUtility.Lang), chosen among AppAttributes.AvailableLanguages.</summary>
+        private void Language_Click(object sender, EventArgs e)
+        {
+            using (LanguageChooser chooser = new LanguageChooser(GenericUtility.Lang, AppAttributes.AvailableLanguages, GenericUtility.ThemeParser))
+                if (chooser.ShowDialog(this) == DialogResult.OK)
+                    GenericUtility.Lang = chooser.SelectedLanguage;
         }
 
         /// <summary>No project is open here: exit without the save check, once.</summary>

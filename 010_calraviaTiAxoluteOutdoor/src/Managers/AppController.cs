@@ -395,7 +395,7 @@ namespace calravia.TiAxoluteOutdoor.Managers {
 
                     cancelling = false;
                     return true;
-                } catch (Exception) {
+                } catch (Exception dbgEx) { Console.WriteLine("DBG " + dbgEx);
                     return false;
                 } finally {
                     // If any of the previous steps returned a success, accomplish with the load of the project
@@ -1041,6 +1041,11 @@ namespace calravia.TiAxoluteOutdoor.Managers {
                             result.FileListRx = uploadedDevice.FileListRx;
                     }
                     break;
+                // The versions the MyHome page shows.
+                case OperationType.DEVICE_INFO:
+                    if (operationCompleted)
+                        DevInfo = resultDevInfo[0].DevInfo;
+                    break;
             }
 
             // Return if the operation has been completed: if so the application can refresh contents and requery
@@ -1056,8 +1061,7 @@ namespace calravia.TiAxoluteOutdoor.Managers {
             foreach (SupportedLanguage lang in _selectedLPZ.SupportedLanguages) {
                 // Languages with a null range list or with a single range are left as they are.
                 if (lang.UnicodeRange != null && lang.UnicodeRange.Count > 1) {
-                    lang.UnicodeRange = new List<string>();
-                    lang.UnicodeRange.Add(BTUtil.ConvertToSingleRegExpr(lang.UnicodeRange));
+                    lang.UnicodeRange = new List<string> { BTUtil.ConvertToSingleRegExpr(lang.UnicodeRange) };
                 }
             }
             _selectedLPZ.UnicodeRangeList = newUnicodeRangeList;

@@ -116,6 +116,14 @@ namespace calravia.TiAxoluteOutdoor.Managers
             // Registers the restore files from the cfgRestore folder. SetupExtraFilesToDownload
             // later reads the picture archive back from this list by Dir.
             AppController.MultiDeviceInfo[0].SetCfgRestoreFiles(AppFolderManager.GetFolder(FolderType.cfgRestore), AppAttributes.ExtraPwd, AppAttributes.ConfPwd, true);
+            // Upload brings the device's restore files; until then the picture archive starts from an empty one.
+            if (AppController.MultiDeviceInfo[0].GetCfgRestoreFile(ImgExtraXmlInfo.Dir) == null)
+            {
+                string empty = AppFolderManager.GetFolder(FolderType.extraTemporaryFolder);
+                BTUtil.ClearFolder(empty, BTUtil.DeleteOptions.DeleteFilesAndSubfolders);
+                ExtraFileManager.BuildExtraFile(empty, AppFolderManager.GetFolder(FolderType.systemFolder), AppFolderManager.GetFolder(FolderType.cfgRestore), AppAttributes.ExtraPwd, ImgExtraXmlInfo);
+                AppController.MultiDeviceInfo[0].SetCfgRestoreFiles(AppFolderManager.GetFolder(FolderType.cfgRestore), AppAttributes.ExtraPwd, AppAttributes.ConfPwd, true);
+            }
         }
 
         /// <summary>

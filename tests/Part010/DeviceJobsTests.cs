@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using calravia.BtESUWizard;
+using calravia.common.utils;
+using calravia.TiAxoluteOutdoor;
+using calravia.TiAxoluteOutdoor.Managers;
+using calravia.TiAxoluteOutdoor.Utility;
+using Xunit;
+using static calravia.Tests.Part010.ProgramUi;
+
+namespace calravia.Tests.Part010
+{
+    /// <summary>
+    /// The device jobs (send, read, firmware, device info) as the program's windows run them, against the
+    /// folder that stands for the panel (appSettings deviceFolder of the test host).
+    /// </summary>
+    [Collection(ProgramUi.Name)]
+    public class DeviceJobsTests
+    {
+        static readonly string Device = Path.GetFullPath(ConfigurationManager.AppSettings["deviceFolder"]);
+        readonly List<string> _said = new List<string>();
+
+        public DeviceJobsTests()
+        {
+            if (Directory.Exists(Device))
+                Directory.Delete(Device, true);
+            Directory.CreateDirectory(Device);
+        }
+
+        /// <summary>Answers the coming message boxes in turn with these buttons; their texts go to _said.</summary>
+        void Reply(params DialogResult[] answers)
+        {
+            if (answers.Length == 0)
+                return;
+            Answer<Form>(f => {
+                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase;
+                _said.Add((string)f.GetType().GetField("msgbox_text", flags).GetValue(f));
+                Reply(answers.Skip(1).ToArray());
+                f.GetType().GetMethod(answers[0] + "Click", flags).Invoke(f, new object[] { null, EventArgs.Empty });
+            }, f => f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"));
+        }
+
+        /// <summary>An address book in folder: the template with its plant row and the members given as
+        /// "id:badge function".</summary>
+        static void Book(string folder, params string[] members)
+        {
+            string db = Path.Combine(folder, "pemono.db");
+            File.Copy(Path.Combine(AppFolderManager.GetFolder(FolderType.addBookDB_appdbTpl), ConfigurationManager.AppSettings["dbTplName"]), db, true);
+            Sql(db, "INSERT INTO ANA_CONFIG VALUES (1, 'plant', 1)" + string.Concat(members.Select(m => m.Split(':')).Select(m => string.Format(
+                ";INSERT INTO ANA_MEMBER (ID_MEMBER, Name, Surname, ID_MEMBER_TYPE, Public) VALUES ('{0}', 'N{0}', 'S{0}', 1, 1)" +
+                ";INSERT INTO ANA_BADGE VALUES ('b{0}', NULL, 1, NULL);INSERT INTO ASS_MEMBER_BADGE VALUES ('{0}', 'b{0}')" +
+                ";INSERT INTO ASS_BADGE_FUNCTION VALUES ('b{0}', {1})", m[0], m[1]))));
+        }
+
+        static List<string> Sql(string db, string sql)
+        {
+            var rows = new List<string>();
+            using (var c = new SQLiteConnection("data source=" + db))
+            {
+                c.Open();
+                using (var cmd = new SQLiteCommand(sql, c))
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read())
+                        rows.Add(r.GetValue(0).ToString());
+            }
+            return rows;
+        }
+
+        /// <summary>The folder where the device's file f (a zip with password pwd) is unpacked.</summary>
+        static string Unzip(string f, string pwd)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            BTUtil.UnzipAll(Path.Combine(Device, f), pwd, dir);
+            return dir;
+        }
+
+        static string AppDB
+        {
+            get { return AppFolderManager.GetFolder(FolderType.appDB); }
+        }
+
+        [Fact]
+        public void DownloadSendsTheSavedProjectAndItsAddressBook()
+        {
+            Ui(() => {
+                MainForm form = NewProject("Sent", 0);
+                AppHelper.PrjManager.GetXMLManager().SetEthIPAddress("10.0.0.9");
+                Book(AppDB, "m1:1");
+                ProjectTests.SaveAs(form);
+                Reply(DialogResult.Yes, DialogResult.No);
+                AppHelper.Controller.DownloadExtraAndConfAction(form, true);
+            });
+            Assert.Equal(new[] { Text("addbook.chooseUpdateMode"), Text("addbook.keepAdminBadges") }, _said);
+            var conf = new System.Xml.XmlDocument();
+            conf.Load(Path.Combine(Unzip("conf.zip", AppAttributes.DefaultPwd), "conf.xml"));
+            Assert.Equal("Sent", conf.SelectSingleNode("//setup/generale/nome").InnerText);
+            Assert.Equal("10.0.0.9", conf.SelectSingleNode("//setup/ethernet/lan/addressip").InnerText);
+            string book = Directory.GetFiles(Device, "extra_*.zip").Select(f => Path.Combine(Unzip(Path.GetFileName(f), AppAttributes.ExtraPwd), "2", "pemono.db")).Single(File.Exists);
+            Assert.Equal(new[] { "m1" }, Sql(book, "SELECT ID_MEMBER FROM ANA_MEMBER"));
+        }
+
+        /// <summary>The device's address book merged into the project's (No), or only its administrators
+        /// taken into a book that has none (Yes, Yes); the merged book is what is sent.</summary>
+        [Theory]
+        [InlineData("ma,mb,mc", DialogResult.No, DialogResult.OK)]
+        [InlineData("ma,mb", DialogResult.Yes, DialogResult.Yes)]
+        public void DownloadTakesTheDeviceAddressBookAsAnswered(string members, params DialogResult[] answers)
+        {
+            string deviceBook = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(deviceBook);
+            Ui(() => {
+                MainForm form = NewProject("Merged", 0);
+                Book(AppDB, "mb:1");
+                Book(deviceBook, "ma:2", "mc:1");
+                ExtraFileManager.BuildExtraFile(deviceBook, AppFolderManager.GetFolder(FolderType.systemFolder), Device, AppAttributes.ExtraPwd, ExtraFilesManager.DBExtraXmlInfo);
+                ProjectTests.SaveAs(form);
+                Reply(answers);
+                AppHelper.Controller.DownloadExtraAndConfAction(form, true);
+                Assert.Equal(members, string.Join(",", Sql(Path.Combine(AppDB, "pemono.db"), "SELECT ID_MEMBER FROM ANA_MEMBER ORDER BY 1")));
+            });
+            Assert.Equal(2, _said.Count);
+        }
+
+        [Fact]
+        public void UploadOpensTheDeviceProjectInANewMainWindow()
+        {
+            Ui(() => {
+                MainForm form = NewProject("Device", 1);
+                AppHelper.PrjManager.GetXMLManager().SetEthIPAddress("10.0.0.5");
+                Book(AppDB, "m1:2");
+                ProjectTests.SaveAs(form);
+                Reply(DialogResult.Yes);
+                AppHelper.Controller.DownloadExtraAndConfAction(form, true);
+
+                MainForm other = NewProject("Other", 0);
+                AppHelper.Controller.UploadAction(other, false);
+                var uploaded = (MainForm)AppController.MainFormRef;
+                Assert.True(other.IsDisposed);
+                Assert.Equal("Device", uploaded.treeView.Nodes[0].Text);
+                Assert.Equal("10.0.0.5", AppHelper.PrjManager.GetXMLManager().GetEthIPAddress());
+                Assert.Equal("1", AppHelper.PrjManager.GetXMLManager().GetComMode());
+                Assert.Equal(new[] { "m1" }, Sql(Path.Combine(AppDB, "pemono.db"), "SELECT ID_MEMBER FROM ANA_MEMBER"));
+                Assert.False(AppHelper.PrjManager.IsSaved());
+            });
+        }
+
+        /// <summary>Device info reads the versions the MyHome page shows; a firmware package of the service
+        /// pack folder is sent.</summary>
+        [Fact]
+        public void DeviceInfoAndFirmwareUpdateReachTheDevice()
+        {
+            File.WriteAllText(Path.Combine(Device, "deviceinfo.xml"), "<DeviceInfo><FwVer>2.3.1</FwVer><PicVersion>1.7</PicVersion></DeviceInfo>");
+            Ui(() => {
+                AppHelper.Controller.RequestDeviceInfoAction();
+                File.WriteAllText(Path.Combine(AppFolderManager.GetFolder(FolderType.servicePackFolder), "fw.fwz"), "firmware");
+                AppHelper.Controller.UpdateFirmwareAction(AppController.MainFormRef, false);
+            });
+            Assert.Equal("2.3.1", AppController.DevInfo.FwVer);
+            Assert.Equal("1.7", AppController.DevInfo.PicVersion);
+            Assert.Equal("firmware", File.ReadAllText(Path.Combine(Device, "fw.fwz")));
+        }
+
+        /// <summary>From the start window a saved project is sent as its file says: one saved with errors is refused.</summary>
+        [Fact]
+        public void AnInvalidProjectIsRefusedForDownload()
+        {
+            Ui(() => {
+                MainForm form = NewProject("Invalid", 0);
+                AppHelper.PrjManager.GetXMLManager().XmlDoc.SelectSingleNode("//pe_param//password/administrator").InnerText = "1234";
+                AppHelper.Controller.CheckProjectValidity(null, true, true);
+                string path = ProjectTests.SaveAs(form);
+                using (var start = new StartMenu())
+                {
+                    OpenDialog.FileName = path;
+                    Accept();
+                    Assert.True(AppHelper.Controller.OpenProject(start, false));
+                    Reply(DialogResult.OK);
+                    AppHelper.Controller.DownloadExtraAndConfAction(start, false);
+                }
+            });
+            Assert.Equal(new[] { Text("projectNotValid.unableToDownload") }, _said);
+            Assert.Empty(Directory.GetFiles(Device));
+        }
+    }
+}
