@@ -1144,7 +1144,7 @@ namespace calravia.TiAxoluteOutdoor.Managers {
                 // appearance.
                 List<string> unicodeRangeList = new List<string>();
                 foreach (SupportedLanguage lang in selectedLPZ.SupportedLanguages) {
-                    foreach (string range in lang.UnicodeRange) { 
+                    foreach (string range in lang.UnicodeRange ?? new List<string>()) { 
                         if (!unicodeRangeList.Contains(range))
                             unicodeRangeList.Add(range);
                     }
