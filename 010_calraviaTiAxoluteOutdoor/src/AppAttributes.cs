@@ -16,13 +16,13 @@ namespace calravia.TiAxoluteOutdoor
     public class AppAttributes
     {
         /// <summary>
-        /// All members are static and most have public setters, so a value set anywhere applies to
-        /// the whole process.
-        /// </summary>
-        /// <summary>
         /// Working modes (com_mode): 0 SCS bus, 1 Ethernet.
         /// </summary>
         public enum ComMode { eUSB = 0, eWIFI = 1 }
+        /// <summary>
+        /// All members are static and most have public setters, so a value set anywhere applies to
+        /// the whole process.
+        /// </summary>
         public const string iniFileName = "app.ini";
         public const string intHPFontFileName = "HPFont.ini";
         public const string XmlName = "conf.xml";

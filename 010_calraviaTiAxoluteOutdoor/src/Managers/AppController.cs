@@ -395,7 +395,7 @@ namespace calravia.TiAxoluteOutdoor.Managers {
 
                     cancelling = false;
                     return true;
-                } catch (Exception dbgEx) { Console.WriteLine("DBG " + dbgEx);
+                } catch (Exception) {
                     return false;
                 } finally {
                     // If any of the previous steps returned a success, accomplish with the load of the project
