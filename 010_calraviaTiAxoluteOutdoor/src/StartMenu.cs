@@ -17,7 +17,6 @@ namespace calravia.TiAxoluteOutdoor
         public StartMenu()
         {
             Text = AppAttributes.SoftwareFriendlyName;
-            ClientSize = new Size(320, 250);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             StartPosition = FormStartPosition.CenterScreen;
