@@ -39,7 +39,7 @@ namespace Janus.Windows.GridEX
             surface.CellValuePushed += Surface_CellValuePushed;
             surface.CellFormatting += Surface_CellFormatting;
             surface.CellToolTipTextNeeded += (s, e) => e.ToolTipText = CellAt(e.RowIndex, e.ColumnIndex)?.ToolTipText ?? "";
-            surface.CellBeginEdit += (s, e) => e.Cancel = ColumnAt(e.ColumnIndex) == null || Editing(ColumnAt(e.ColumnIndex));
+            surface.CellBeginEdit += (s, e) => { GridEXColumn c = ColumnAt(e.ColumnIndex); e.Cancel = c == null || Editing(c); };
             surface.CellClick += Surface_CellClick;
             surface.ColumnHeaderMouseClick += Surface_ColumnHeaderMouseClick;
             surface.CurrentCellChanged += Surface_CurrentCellChanged;
@@ -100,7 +100,7 @@ namespace Janus.Windows.GridEX
         }
 
         public int RowCount => Rows.Count;
-        public GridEXRow CurrentRow => current >= 0 && current < Rows.Count ? rows[current] : null;
+        public GridEXRow CurrentRow => GetRow(current);
         public GridEXColumn CurrentColumn => surface.CurrentCell == null ? null : ColumnAt(surface.CurrentCell.ColumnIndex);
         public GridEXRow[] GetRows() => Rows.ToArray();
         public GridEXRow[] GetDataRows() => Rows.ToArray();
@@ -349,8 +349,13 @@ namespace Janus.Windows.GridEX
         {
             GridEXCell cell = CellAt(e.RowIndex, e.ColumnIndex);
             if (cell == null) return;
-            cell.Value = e.Value;
-            CellValueChanged?.Invoke(this, new ColumnActionEventArgs(ColumnAt(e.ColumnIndex)));
+            SetCell(cell, ColumnAt(e.ColumnIndex), e.Value);
+        }
+
+        private void SetCell(GridEXCell cell, GridEXColumn column, object value)
+        {
+            cell.Value = value;
+            CellValueChanged?.Invoke(this, new ColumnActionEventArgs(column));
         }
 
         private void Surface_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -383,8 +388,7 @@ namespace Janus.Windows.GridEX
             else
             {
                 GridEXCell cell = row.Cells[column.Key];
-                cell.Value = column.IsTrue(cell.Value) ? column.CheckBoxFalseValue : column.CheckBoxTrueValue;
-                CellValueChanged?.Invoke(this, new ColumnActionEventArgs(column));
+                SetCell(cell, column, column.IsTrue(cell.Value) ? column.CheckBoxFalseValue : column.CheckBoxTrueValue);
             }
         }
 
@@ -409,8 +413,7 @@ namespace Janus.Windows.GridEX
             surface.Focus();
             GridEXCell cell = column == null ? null : CurrentRow?.Cells[column.Key];
             if (cell == null || item == null) return;
-            cell.Value = item.Value;
-            CellValueChanged?.Invoke(this, new ColumnActionEventArgs(column));
+            SetCell(cell, column, item.Value);
         }
 
         // The header of a selector column with UseHeaderSelector checks or unchecks all rows.

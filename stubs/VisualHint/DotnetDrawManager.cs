@@ -6,7 +6,7 @@ namespace VisualHint.SmartPropertyGrid
 {
     public class DotnetDrawManager
     {
-        private const TextFormatFlags LabelFlags = TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
+        internal const TextFormatFlags LabelFlags = TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
 
         public PropertyGrid Grid { get; internal set; }
         public bool DrawSelectedStateAsFocusRect { get; set; }
@@ -65,7 +65,7 @@ namespace VisualHint.SmartPropertyGrid
                 graphics.DrawLine(SystemPens.ControlText, x, y - 2, x, y + 2);
         }
 
-        private static void Fill(Graphics graphics, Color color, Rectangle rect)
+        internal static void Fill(Graphics graphics, Color color, Rectangle rect)
         {
             using (var brush = new SolidBrush(color))
                 graphics.FillRectangle(brush, rect);

@@ -10,7 +10,6 @@ namespace VisualHint.SmartPropertyGrid
     // ("list", "button", "maskededit", "trackbar", else a text box). Handlers may clear and redraw the grid.
     public class PropertyGrid : UserControl
     {
-        private const TextFormatFlags CellFlags = TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
         private readonly List<Property> _roots = new List<Property>();
         private readonly Dictionary<string, PropertyFeel> _feels = new Dictionary<string, PropertyFeel>();
         private readonly Surface _grid = new Surface { Dock = DockStyle.Fill, BackColor = SystemColors.Window };
@@ -251,7 +250,7 @@ namespace VisualHint.SmartPropertyGrid
             }
             _grid.Controls.Add(_editor);
             _editor.BringToFront();
-            LayoutEditor();
+            LayoutEditor(Rows(false));
             if (InPlaceCtrlVisible != null)
                 InPlaceCtrlVisible(this, new InPlaceCtrlVisibleEventArgs(_editor));
         }
@@ -278,7 +277,7 @@ namespace VisualHint.SmartPropertyGrid
                         return;
                     var r = new Rectangle(a.Bounds.X + 1, a.Bounds.Y, a.Bounds.Width - 1, a.Bounds.Height);
                     r.X = DrawImage(a.Graphics, p.Value.ImageList, a.Index, r, p.Value.ImageSize);
-                    TextRenderer.DrawText(a.Graphics, list.Items[a.Index].ToString(), a.Font, r, a.ForeColor, CellFlags);
+                    TextRenderer.DrawText(a.Graphics, list.Items[a.Index].ToString(), a.Font, r, a.ForeColor, DotnetDrawManager.LabelFlags);
                 };
             }
             return list;
@@ -331,8 +330,9 @@ namespace VisualHint.SmartPropertyGrid
                 return;
             var mask = SelectedProperty.Value.Look as PropertyMaskedEditLook;
             char prompt = mask == null ? '\0' : mask.PromptChar;
-            if (box.Text.TrimEnd(prompt) != SelectedProperty.Value.DisplayStringWithoutLook.TrimEnd(prompt))
-                Commit(SelectedProperty, box.Text.TrimEnd(prompt));
+            string text = box.Text.TrimEnd(prompt);
+            if (text != SelectedProperty.Value.DisplayStringWithoutLook.TrimEnd(prompt))
+                Commit(SelectedProperty, text);
         }
 
         // Checks the mask, the value's type and the validator; a refused value raises ValueValidation and is not kept.
@@ -443,11 +443,11 @@ namespace VisualHint.SmartPropertyGrid
                 editor.Dispose();
         }
 
-        private void LayoutEditor()
+        private void LayoutEditor(List<Property> shown)
         {
             if (_editor == null)
                 return;
-            int row = Rows(false).IndexOf(SelectedProperty) - _top, h = RowHeight, split = SplitX;
+            int row = shown.IndexOf(SelectedProperty) - _top, h = RowHeight, split = SplitX;
             if (row < 0 || (row + 1) * h > _grid.ClientSize.Height)
             {
                 _editor.Visible = false;
@@ -457,7 +457,10 @@ namespace VisualHint.SmartPropertyGrid
             if (_editor is Button)
                 r = new Rectangle(r.Right - h, r.Y, h, r.Height);
             else if (_editor is PropInPlaceTrackbar)
-                r = new Rectangle(r.X + TextRenderer.MeasureText("0000", Font).Width, r.Y, r.Width - TextRenderer.MeasureText("0000", Font).Width, r.Height);
+            {
+                int label = TextRenderer.MeasureText("0000", Font).Width;
+                r = new Rectangle(r.X + label, r.Y, r.Width - label, r.Height);
+            }
             else
                 r = new Rectangle(r.X, r.Y + (r.Height - _editor.Height) / 2, r.Width, _editor.Height);
             _editor.Bounds = r;
@@ -466,14 +469,15 @@ namespace VisualHint.SmartPropertyGrid
 
         private void Redraw()
         {
-            int rows = Rows(false).Count, visible = Math.Max(1, _grid.ClientSize.Height / RowHeight);
+            List<Property> shown = Rows(false);
+            int rows = shown.Count, visible = Math.Max(1, _grid.ClientSize.Height / RowHeight);
             _top = Math.Max(0, Math.Min(_top, rows - visible));
             _scroll.Visible = rows > visible;
             _scroll.Maximum = Math.Max(0, rows - 1);
             _scroll.LargeChange = visible;
             if (_scroll.Value != _top)
                 _scroll.Value = _top;
-            LayoutEditor();
+            LayoutEditor(shown);
             _grid.Invalidate();
             _comments.Invalidate();
         }
@@ -550,16 +554,15 @@ namespace VisualHint.SmartPropertyGrid
                     {
                         int indent = p.Depth * column;
                         DrawManager.DrawLeftColumnBackground(g, new Rectangle(0, row.Y, indent, h), pe);
-                        using (var brush = new SolidBrush(p.Selected ? SelectedBackColor : GridBackColor))
-                            g.FillRectangle(brush, indent, row.Y, split - indent, h);
+                        DotnetDrawManager.Fill(g, p.Selected ? SelectedBackColor : GridBackColor, new Rectangle(indent, row.Y, split - indent, h));
                         int x = DrawImage(g, ImageList, p.ImageIndex, new Rectangle(indent + 2, row.Y, split - indent, h), Size.Empty);
-                        TextRenderer.DrawText(g, p.DisplayName, Font, new Rectangle(x, row.Y, split - x, h), p.Enabled ? ForeColor : SystemColors.GrayText, CellFlags);
+                        TextRenderer.DrawText(g, p.DisplayName, Font, new Rectangle(x, row.Y, split - x, h), p.Enabled ? ForeColor : SystemColors.GrayText, DotnetDrawManager.LabelFlags);
                         var cell = new Rectangle(split, row.Y, w - split, h);
                         DrawManager.DrawPropertyValueBackground(g, cell, pe, PropertyValue.DrawValueIn.Grid);
                         int index = p.Value.Choices == null ? -1 : IndexOfChoice(p.Value, 0);
                         x = DrawImage(g, p.Value.ImageList, index, new Rectangle(split + 3, row.Y, w - split, h), p.Value.ImageSize);
                         Color color = !p.Enabled ? SystemColors.GrayText : p.Value.ReadOnly ? ReadOnlyForeColor : ForeColor;
-                        TextRenderer.DrawText(g, p.Value.DisplayString, Font, new Rectangle(x, row.Y, w - x, h), color, CellFlags);
+                        TextRenderer.DrawText(g, p.Value.DisplayString, Font, new Rectangle(x, row.Y, w - x, h), color, DotnetDrawManager.LabelFlags);
                         g.DrawLine(pen, split, row.Y, split, row.Bottom);
                     }
                     g.DrawLine(pen, 0, row.Bottom - 1, w, row.Bottom - 1);
