@@ -38,12 +38,6 @@ namespace calravia.Tests.Part001
                                      Path.Combine(root, folders[3]), Path.Combine(root, folders[4]));
         }
 
-        /// <summary>Touching this runs the one Init of the test run.</summary>
-        public static string Folder(FolderType type)
-        {
-            return AppFolderManager.GetFolder(type);
-        }
-
         public static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "calravia-001-" + Guid.NewGuid().ToString("N"));
@@ -121,7 +115,7 @@ namespace calravia.Tests.Part001
         public static string Db(DataSetImpData ds, string folder)
         {
             string path = Path.Combine(folder, DbName);
-            File.Copy(Path.Combine(Folder(FolderType.appDBTplFolder), ConfigurationManager.AppSettings["dbTplName"]), path, true);
+            File.Copy(Path.Combine(AppFolderManager.GetFolder(FolderType.appDBTplFolder), ConfigurationManager.AppSettings["dbTplName"]), path, true);
             DBUtility db = Utility("data source=" + path);
             db.dataSetApp = ds;
             db.WriteDB(null, null, DBUtility.DBType.appDB);

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using System.Windows.Forms;
 using BTLocalizerGUI.LocalizerWCF;
 using calravia.common.BTLocalizer;
-using calravia.common.BTLocalizerService;
 using Xunit;
 
 namespace calravia.Tests
@@ -29,23 +25,16 @@ namespace calravia.Tests
         public LocalizerTests()
         {
             string packages = Directory.CreateDirectory(Path.Combine(_dir, "packages")).FullName;
-            ZipFile.CreateFromDirectory(SamplePackage(), Path.Combine(packages, "gl01.lpz"));
             Package(packages, "gl31", "1.0.0", "03", "349140", "0400-04FF");
             Package(packages, "gl31", "1.2.0", "03", "349140", "0400-04FF");
             Package(packages, "gl40", "1.0.0", "02", "111111", "0020-007E");
-            LocalizationGUILauncher.ServiceAddress = Address();
-            _host = LocalizerService.Start(LocalizationGUILauncher.ServiceAddress, packages);
+            _host = LocalizerHost.Start(packages);
         }
 
         public void Dispose()
         {
             _host.Close();
             Directory.Delete(_dir, true);
-        }
-
-        private static string SamplePackage([CallerFilePath] string here = null)
-        {
-            return Path.Combine(Path.GetDirectoryName(here), "..", "..", "003_calraviacommonBTLocalizerService", "packages", "gl01");
         }
 
         private static void Package(string folder, string id, string version, string firmware, string device, string ranges)
@@ -57,16 +46,6 @@ namespace calravia.Tests
                 using (StreamWriter w = new StreamWriter(zip.CreateEntry("texts_ru.txt").Open()))
                     w.Write("call=...");
             }
-        }
-
-        /// <summary>An address on a free port of this machine.</summary>
-        private static string Address()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return "http://127.0.0.1:" + port + "/BTLocalizerService";
         }
 
         private void Show(LocalizationGUILauncher launcher, Action<LocalizerForm> act)

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using calravia.BtESUWizard;
 using calravia.common.utils;
@@ -33,19 +31,6 @@ namespace calravia.Tests.Part010
             Directory.CreateDirectory(Device);
         }
 
-        /// <summary>Answers the coming message boxes in turn with these buttons; their texts go to _said.</summary>
-        void Reply(params DialogResult[] answers)
-        {
-            if (answers.Length == 0)
-                return;
-            Answer<Form>(f => {
-                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase;
-                _said.Add((string)f.GetType().GetField("msgbox_text", flags).GetValue(f));
-                Reply(answers.Skip(1).ToArray());
-                f.GetType().GetMethod(answers[0] + "Click", flags).Invoke(f, new object[] { null, EventArgs.Empty });
-            }, f => f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"));
-        }
-
         /// <summary>An address book in folder: the template with its plant row and the members given as
         /// "id:badge function".</summary>
         static void Book(string folder, params string[] members)
@@ -56,20 +41,6 @@ namespace calravia.Tests.Part010
                 ";INSERT INTO ANA_MEMBER (ID_MEMBER, Name, Surname, ID_MEMBER_TYPE, Public) VALUES ('{0}', 'N{0}', 'S{0}', 1, 1)" +
                 ";INSERT INTO ANA_BADGE VALUES ('b{0}', NULL, 1, NULL);INSERT INTO ASS_MEMBER_BADGE VALUES ('{0}', 'b{0}')" +
                 ";INSERT INTO ASS_BADGE_FUNCTION VALUES ('b{0}', {1})", m[0], m[1]))));
-        }
-
-        static List<string> Sql(string db, string sql)
-        {
-            var rows = new List<string>();
-            using (var c = new SQLiteConnection("data source=" + db))
-            {
-                c.Open();
-                using (var cmd = new SQLiteCommand(sql, c))
-                using (var r = cmd.ExecuteReader())
-                    while (r.Read())
-                        rows.Add(r.GetValue(0).ToString());
-            }
-            return rows;
         }
 
         /// <summary>The folder where the device's file f (a zip with password pwd) is unpacked.</summary>
@@ -93,7 +64,7 @@ namespace calravia.Tests.Part010
                 AppHelper.PrjManager.GetXMLManager().SetEthIPAddress("10.0.0.9");
                 Book(AppDB, "m1:1");
                 ProjectTests.SaveAs(form);
-                Reply(DialogResult.Yes, DialogResult.No);
+                Reply(_said, DialogResult.Yes, DialogResult.No);
                 AppHelper.Controller.DownloadExtraAndConfAction(form, true);
             });
             Assert.Equal(new[] { Text("addbook.chooseUpdateMode"), Text("addbook.keepAdminBadges") }, _said);
@@ -120,7 +91,7 @@ namespace calravia.Tests.Part010
                 Book(deviceBook, "ma:2", "mc:1");
                 ExtraFileManager.BuildExtraFile(deviceBook, AppFolderManager.GetFolder(FolderType.systemFolder), Device, AppAttributes.ExtraPwd, ExtraFilesManager.DBExtraXmlInfo);
                 ProjectTests.SaveAs(form);
-                Reply(answers);
+                Reply(_said, answers);
                 AppHelper.Controller.DownloadExtraAndConfAction(form, true);
                 Assert.Equal(members, string.Join(",", Sql(Path.Combine(AppDB, "pemono.db"), "SELECT ID_MEMBER FROM ANA_MEMBER ORDER BY 1")));
             });
@@ -135,7 +106,7 @@ namespace calravia.Tests.Part010
                 AppHelper.PrjManager.GetXMLManager().SetEthIPAddress("10.0.0.5");
                 Book(AppDB, "m1:2");
                 ProjectTests.SaveAs(form);
-                Reply(DialogResult.Yes);
+                Reply(_said, DialogResult.Yes);
                 AppHelper.Controller.DownloadExtraAndConfAction(form, true);
 
                 MainForm other = NewProject("Other", 0);
@@ -177,10 +148,8 @@ namespace calravia.Tests.Part010
                 string path = ProjectTests.SaveAs(form);
                 using (var start = new StartMenu())
                 {
-                    OpenDialog.FileName = path;
-                    Accept();
-                    Assert.True(AppHelper.Controller.OpenProject(start, false));
-                    Reply(DialogResult.OK);
+                    Assert.True(ProjectTests.Open(start, path, false));
+                    Reply(_said, DialogResult.OK);
                     AppHelper.Controller.DownloadExtraAndConfAction(start, false);
                 }
             });

@@ -47,7 +47,6 @@ namespace calravia.Tests.Part010
                     GenericUtility.Lang = "en";
                     Thread.CurrentThread.CurrentUICulture = culture;
                 }
-                return 0;
             });
         }
     }

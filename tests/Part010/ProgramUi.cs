@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -15,8 +17,7 @@ using Xunit;
 namespace calravia.Tests.Part010
 {
     /// <summary>
-    /// The program started once, on one UI thread (Mono's WinForms allows one), for every UI test of
-    /// part 010: Program.Start with the file dialogs handed in, then AppController. Modal dialogs are
+    /// The program started once, on one UI thread of its own, for every UI test of part 010: Program.Start with the file dialogs handed in, then AppController. Modal dialogs are
     /// answered by Answer/Accept. The tests run alone, after the other tests: other tests' windows
     /// would be open, and their helpers answer any dialog.
     /// </summary>
@@ -124,15 +125,43 @@ namespace calravia.Tests.Part010
             return Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName, "project" + extension);
         }
 
+        /// <summary>Answers the coming message boxes in turn with these buttons; their texts go to said.</summary>
+        internal static void Reply(List<string> said, params DialogResult[] answers)
+        {
+            if (answers.Length == 0)
+                return;
+            Answer<Form>(f => {
+                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase;
+                said.Add((string)f.GetType().GetField("msgbox_text", flags).GetValue(f));
+                Reply(said, answers.Skip(1).ToArray());
+                f.GetType().GetMethod(answers[0] + "Click", flags).Invoke(f, new object[] { null, EventArgs.Empty });
+            }, f => f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"));
+        }
+
+        /// <summary>Runs the SQL on the database file; the first column of the rows it returns.</summary>
+        internal static List<string> Sql(string db, string sql)
+        {
+            var rows = new List<string>();
+            using (var c = new SQLiteConnection("data source=" + db))
+            {
+                c.Open();
+                using (var cmd = new SQLiteCommand(sql, c))
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read())
+                        rows.Add(r.GetValue(0).ToString());
+            }
+            return rows;
+        }
+
         /// <summary>Presses the accept button of the next modal dialog that has one (file dialogs).</summary>
         internal static void Accept()
         {
             Answer<Form>(f => f.AcceptButton.PerformClick(), f => f.AcceptButton != null);
         }
 
-        internal static MainForm NewProject(string name, int workingMode)
+        internal static MainForm NewProject(string name, int workingMode, int projectMode = 0)
         {
-            AppHelper.Controller.NewProject(new Form(), AppController.MainFormRef, name, 0, 1, workingMode);
+            AppHelper.Controller.NewProject(new Form(), AppController.MainFormRef, name, projectMode, 1, workingMode);
             return (MainForm)AppController.MainFormRef;
         }
 

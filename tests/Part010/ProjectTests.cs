@@ -27,11 +27,11 @@ namespace calravia.Tests.Part010
             return path;
         }
 
-        static bool Open(MainForm form, string path)
+        internal static bool Open(Form sender, string path, bool openMainForm = true)
         {
             OpenDialog.FileName = path;
             Accept();
-            return AppHelper.Controller.OpenProject(form, true);
+            return AppHelper.Controller.OpenProject(sender, openMainForm);
         }
 
         [Fact]
@@ -68,7 +68,6 @@ namespace calravia.Tests.Part010
                 var opened = (MainForm)AppController.MainFormRef;
                 Assert.Equal("Saved", opened.treeView.Nodes[0].Text);
                 Assert.Equal("10.0.0.7", AppHelper.PrjManager.GetXMLManager().GetEthIPAddress());
-                return 0;
             });
         }
 
@@ -84,7 +83,6 @@ namespace calravia.Tests.Part010
                 Assert.False(AppHelper.PrjManager.IsModified());
                 Assert.True(Open(form, path));
                 Assert.Equal("4321", AppHelper.PrjManager.GetXMLManager().GetOpenPassword());
-                return 0;
             });
         }
 
@@ -106,7 +104,6 @@ namespace calravia.Tests.Part010
                 Assert.True(AppHelper.Controller.SaveProject(form, false));
                 Assert.True(Open(form, path));
                 Assert.Equal("Kept2", AppHelper.PrjManager.GetXMLManager().GetName());
-                return 0;
             });
             Assert.Equal("not a project", File.ReadAllText(other));
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data.SQLite;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -33,15 +32,6 @@ namespace calravia.Tests.Part010.Pages
             var bar = (TrackBar)Editor(page, id);
             bar.Value = value;
             typeof(TrackBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { EventArgs.Empty });
-        }
-
-        /// <summary>Answers the next message box with its first button; its text goes to said.</summary>
-        static void AnswerMessage(List<string> said)
-        {
-            Answer<Form>(f => {
-                said.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                ((Button[])f.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))[0].PerformClick();
-            }, f => f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"));
         }
 
         /// <summary>Answers the next file dialog with file.</summary>
@@ -118,7 +108,7 @@ namespace calravia.Tests.Part010.Pages
                 Assert.Equal("70", Conf("//pe_param//audio_settings/volume_mic"));
 
                 var said = new List<string>();
-                AnswerMessage(said);
+                Reply(said, DialogResult.OK);
                 Press(Page("setup_node"), 1);
                 Assert.Equal(new[] { Text("resetValuesOk") }, said);
                 Assert.Equal("1", Conf("//pe_param//display_settings//screensaver/timeout"));
@@ -151,7 +141,7 @@ namespace calravia.Tests.Part010.Pages
         public void ARingToneOutOfAResidencesListIsMarked()
         {
             Ui(() => {
-                AppHelper.Controller.NewProject(new Form(), AppController.MainFormRef, "Ring", 1, 1, 0);
+                NewProject("Ring", 0, 1);
                 Assert.Equal(4, ((ComboBox)Editor(Page("call_node"), 5)).Items.Count);
                 AppHelper.PrjManager.GetXMLManager().SetRingTone("4");
                 AppHelper.Controller.CheckProjectValidity(null, true, true);
@@ -222,7 +212,7 @@ namespace calravia.Tests.Part010.Pages
                     {
                         AnswerFile(file);
                         if (file != good)
-                            AnswerMessage(said);
+                            Reply(said, DialogResult.OK);
                         Find<Button>(d, "uiButtonBrowse").PerformClick();
                         Assert.Equal(file == good, Find<PictureBox>(d, "pictureBox").Image != null);
                     }
@@ -289,7 +279,7 @@ namespace calravia.Tests.Part010.Pages
                         Enumerable.Range(0, 150).Select(i => "INSERT INTO LOCAL_ASS_APT_IMG VALUES ('apt" + i + "', '" + image + "')")));
 
                     Answer<ContactNumber>(d => {
-                        AnswerMessage(said);
+                        Reply(said, DialogResult.OK);
                         Find<RadioButton>(d, "radioButton3").Checked = true;
                         Find<Button>(d, "uiButtonConfirm").PerformClick();
                         Assert.True(d.Visible);
@@ -320,16 +310,6 @@ namespace calravia.Tests.Part010.Pages
                 book.Close();
             };
             timer.Start();
-        }
-
-        static void Sql(string db, string sql)
-        {
-            using (var conn = new SQLiteConnection("data source=" + db))
-            using (var cmd = new SQLiteCommand(sql, conn))
-            {
-                conn.Open();
-                cmd.ExecuteNonQuery();
-            }
         }
     }
 }
