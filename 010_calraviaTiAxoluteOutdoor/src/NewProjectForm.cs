@@ -45,21 +45,27 @@ namespace calravia.TiAxoluteOutdoor
         /// </summary>
         public static void Run(Form parent)
         {
-            NewProjectForm dlg = new NewProjectForm();
-            if (dlg.ShowDialog(parent) != DialogResult.OK)
-                return;
-            new PlantType().ShowDialog(parent);
-            new ContactNumber().ShowDialog(parent);
-            new WorkingMode().ShowDialog(parent);
-            XMLManager xml = AppHelper.PrjManager.GetXMLManager();
-            try
+            // A dialog is not disposed when it closes: each one is disposed here.
+            using (NewProjectForm dlg = new NewProjectForm())
             {
-                AppHelper.Controller.NewProject(dlg, parent, dlg.ProjectName, int.Parse(xml.GetMode()),
-                    int.Parse(xml.GetMaxContacts()), int.Parse(xml.GetComMode()));
-            }
-            catch (Exception ex)
-            {
-                GenericUtility.ManageException(ex, "[NewProjectForm][Run]");
+                if (dlg.ShowDialog(parent) != DialogResult.OK)
+                    return;
+                using (PlantType plantType = new PlantType())
+                    plantType.ShowDialog(parent);
+                using (ContactNumber contactNumber = new ContactNumber())
+                    contactNumber.ShowDialog(parent);
+                using (WorkingMode workingMode = new WorkingMode())
+                    workingMode.ShowDialog(parent);
+                XMLManager xml = AppHelper.PrjManager.GetXMLManager();
+                try
+                {
+                    AppHelper.Controller.NewProject(dlg, parent, dlg.ProjectName, int.Parse(xml.GetMode()),
+                        int.Parse(xml.GetMaxContacts()), int.Parse(xml.GetComMode()));
+                }
+                catch (Exception ex)
+                {
+                    GenericUtility.ManageException(ex, "[NewProjectForm][Run]");
+                }
             }
         }
     }
