@@ -17,7 +17,8 @@ using Xunit;
 namespace calravia.Tests.Part010
 {
     /// <summary>
-    /// The program started once, on one UI thread of its own, for every UI test of part 010: Program.Start with the file dialogs handed in, then AppController. Modal dialogs are
+    /// The program started once, on one UI thread of its own, for every UI test of part 010:
+    /// Program.Start with the file dialogs handed in, then AppController. Modal dialogs are
     /// answered by Answer/Accept. The tests run alone, after the other tests: other tests' windows
     /// would be open, and their helpers answer any dialog.
     /// </summary>
