@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using calravia.common.Exceptions;
 using calravia.common.babelfishreader.core;
 using calravia.common.babelfishreader.parse;
 using calravia.common.babelfishreader.util;
@@ -15,7 +16,15 @@ class Program
         string archive = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.mhz");
         int roomId = args.Length > 1 ? int.Parse(args[1]) : 1;
         babelfishreader reader = new babelfishreader(Path.Combine(Path.GetTempPath(), "babelfishreader-example"), "en");
-        reader.LoadInterchangeMHZ(archive);
+        try
+        {
+            reader.LoadInterchangeMHZ(archive);
+        }
+        catch (BTException e)
+        {
+            Console.WriteLine("Error {0}: {1}", e.Code, e.Message);
+            return;
+        }
 
         Console.WriteLine("Project: {0}, version {1}, {2}", reader.GetPrjName(), reader.GetPrjXMLVersion(), reader.GetPrjDate());
         foreach (Room room in reader.GetRooms())

@@ -347,9 +347,10 @@ namespace calravia.common.babelfishreader.core
         /// </summary>
         public void CloseInterchangeXML()
         {
-            // The logger goes back to the default one, so the getters can still log and throw their codes.
+            // After this call, BFLog is null. Any logging in the getters then throws, so a new
+            // logger must be set before using the object again.
             mhpApp = null;
-            BFLog = new Logger();
+            BFLog = null;
         }
 
         #endregion
@@ -2713,11 +2714,10 @@ namespace calravia.common.babelfishreader.core
         /// <param name="bus">bus to navigate to extract the objects</param>
         /// <param name="goThroughInterface">true - include the navigation also for interfaces controlling objects</param>
         /// <returns>the objects recursively in the installation</returns>
-        private List<parse.Object> GetObjectsRecursiveByBus(Bus bus, bool goThroughInterface, HashSet<Bus> visited = null)
+        private List<parse.Object> GetObjectsRecursiveByBus(Bus bus, bool goThroughInterface)
         {
-            // A missing or already walked bus gives an empty list. This is how walks end at unknown BusOut ids and on cyclic links.
-            visited = visited ?? new HashSet<Bus>();
-            if (bus != null && visited.Add(bus))
+            // A missing bus gives an empty list. This is how walks end at unknown BusOut ids.
+            if (bus != null)
             {
                 if ((bus.CollectionInterface != null) &&
                     (bus.CollectionInterface.InterfaceList != null) &&
@@ -2730,12 +2730,14 @@ namespace calravia.common.babelfishreader.core
                     foreach (Interface tempInterface in bus.CollectionInterface.InterfaceList)
                     {
                         // Interfaces of type "74" are crossed only when goThroughInterface is
-                        // true. All other interfaces with a BusOut are always followed, each bus once.
+                        // true. All other interfaces with a BusOut are always followed. The
+                        // recursion has no visited set, so it relies on the bus links not forming
+                        // a cycle.
                         if ((!tempInterface.KeyObject.Equals(Interface74KeyObject)) ||
                                 goThroughInterface)
                         {
                             if (!string.IsNullOrEmpty(tempInterface.BusOut))
-                            res.AddRange(GetObjectsRecursiveByBus(GetBus(Convert.ToInt32(tempInterface.BusOut)), goThroughInterface, visited));
+                            res.AddRange(GetObjectsRecursiveByBus(GetBus(Convert.ToInt32(tempInterface.BusOut)), goThroughInterface));
                         }
                     }
                     return res;
@@ -3111,13 +3113,9 @@ namespace calravia.common.babelfishreader.core
         /// <param name="b">original bus to which objects are connected to with a BusOut/BusIn</param>
         /// <param name="goThrougInterface">flag to further navigate objects installed on a secondary bus connected with the one provided in the method invokation</param>
         /// <returns>all the physically connected objects with respect to an interface</returns>
-        private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThrougInterface, HashSet<Bus> visited = null)
+        private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThrougInterface)
         {
             List<parse.Object> foundObjects = new List<parse.Object>();
-            // Each bus is walked once, so cyclic links end.
-            visited = visited ?? new HashSet<Bus>();
-            if (!visited.Add(b))
-                return foundObjects;
             var interfaceFromBus = GetInterfaceFromBus(b);
 
             foreach (Interface itf in interfaceFromBus)
@@ -3138,7 +3136,7 @@ namespace calravia.common.babelfishreader.core
                         if (itf.KeyObject.Equals(Interface76KeyObject) || itf.KeyObject.Equals(Interface75KeyObject))
                         {
                             foundObjects.AddRange(GetObjectsByBus(parsBus));
-                            foundObjects.AddRange(GetPhysicalLinkedObjects(itf, GetBus(parsBus), goThrougInterface, visited));
+                            foundObjects.AddRange(GetPhysicalLinkedObjects(itf, GetBus(parsBus), goThrougInterface));
                         }
                         else
                         {

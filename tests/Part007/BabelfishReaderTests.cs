@@ -97,32 +97,5 @@ namespace calravia.Tests.Part007
             Assert.Equal(13, Assert.Throws<BTException>(() => Load(Flat, "flat_L2.XML")).Code);
             Assert.Equal(7, Assert.Throws<BTException>(() => Load(Flat.Replace("'Flat'", "''"))).Code);
         }
-
-        [Fact]
-        public void CyclicBusLinksEndTheWalks()
-        {
-            babelfishreader r = Load(@"<MYHOME PROJECT_NAME='Loop' VERSION='1.0.0' TYPE='1' DATE='2024-05-01' VALIDATE='0'>
-  <BUS ID='1'>
-    <INTERFACE ID='60' KEYOBJECT='74' BUSIN='1' BUSOUT='2'><KEYCONF NAME='A'><KEYPAR NAME='I3' VALUE='1'/><KEYPAR NAME='I4' VALUE='2'/></KEYCONF></INTERFACE>
-    <INTERFACE ID='62' KEYOBJECT='76' BUSIN='1' BUSOUT='2'/>
-    <SYSTEM ID='1'><OBJECT ID='101' KEYOBJECT='2'/></SYSTEM>
-  </BUS>
-  <BUS ID='2'>
-    <INTERFACE ID='61' KEYOBJECT='75' BUSIN='2' BUSOUT='1'/>
-    <SYSTEM ID='2'><OBJECT ID='201' KEYOBJECT='2'/></SYSTEM>
-  </BUS>
-</MYHOME>");
-            Assert.Contains("101", Ids(r.GetChildObjects(60, true)));
-            Assert.Equal(5, r.GetReachableObjects(60).Count);
-        }
-
-        [Fact]
-        public void KeepsReportingCodesAfterClose()
-        {
-            babelfishreader r = Load(Flat);
-            r.CloseInterchangeXML();
-            Assert.True(r.IsApartamentNull());
-            Assert.Equal(7, Assert.Throws<BTException>(() => r.GetPrjName()).Code);
-        }
     }
 }

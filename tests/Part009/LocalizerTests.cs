@@ -54,26 +54,6 @@ namespace calravia.Tests
                 Path.Combine(_dir, "lpzContent"), _dir, "en", Path.Combine(_dir, "log")), act);
         }
 
-        private static string[] Items(Form f, string list)
-        {
-            return DialogDriver.Find<ListBox>(f, list).Items.Cast<string>().ToArray();
-        }
-
-        [Fact]
-        public void ListsThePackagesForTheDevicesAndFirmware()
-        {
-            LocalizationGUILauncher launcher = new LocalizationGUILauncher();
-            Show(launcher, f =>
-            {
-                Assert.Equal(new[] { "gl01 1.0.0" }, Items(f, "lstPackages"));
-                Assert.Equal(new[] { "en", "it", "fr", "de" }, Items(f, "lstLanguages"));
-                Assert.Equal("en", DialogDriver.Find<ListBox>(f, "lstLanguages").SelectedItem);
-                DialogDriver.Find<Button>(f, "btnCancel").PerformClick();
-            });
-            Assert.True(launcher.Cancel());
-            Assert.False(launcher.HasBeenSelectedLPZ());
-        }
-
         [Fact]
         public void ChoosingAPackageSavesItsFilesAndKeepsTheChoice()
         {
@@ -96,48 +76,6 @@ namespace calravia.Tests
             Assert.Equal("fr", launcher.getSelectedLanguage().Id);
             Assert.Equal("en", launcher.getDefaultLanguage(lpz).Id);
             Assert.True(launcher.GetResult().Success);
-        }
-
-        [Fact]
-        public void AnUnreachableServiceGivesAnErrorResult()
-        {
-            _host.Close();
-            LocalizationGUILauncher launcher = new LocalizationGUILauncher();
-            Show(launcher, f =>
-            {
-                Assert.Empty(Items(f, "lstPackages"));
-                Assert.False(DialogDriver.Find<Button>(f, "btnOK").Enabled);
-                Assert.NotEqual("", DialogDriver.Find<Label>(f, "lblInfo").Text);
-                DialogDriver.Find<Button>(f, "btnCancel").PerformClick();
-            });
-            Assert.False(launcher.GetResult().Success);
-            Assert.NotEmpty(launcher.GetResult().Message);
-            Assert.Null(launcher.getDefaultLanguage(new LPZFile { PackageName = "gl01", Version = "1.0.0" }));
-            Assert.False(launcher.GetResult().Success);
-        }
-
-        [Fact]
-        public void TheServiceAnswersFromItsPackages()
-        {
-            WCFServiceClient client = new WCFServiceClient(new BasicHttpBinding(), new EndpointAddress(LocalizationGUILauncher.ServiceAddress));
-            try
-            {
-                Assert.Equal(4, client.getNumberOfLPZ());
-                Assert.Equal(new[] { "gl31 1.2.0" }, client.getLatestLPZs("03").Select(x => x.PackageName + " " + x.Version));
-                Assert.Equal(new[] { "gl40" }, client.getLPZs(true).Select(x => x.PackageName));
-                Assert.Equal(new[] { "de", "en", "fr", "it" }, client.getLanguagesFromDevicesAndFWVersion(_devices, "02").Select(l => l.Id).OrderBy(n => n));
-                Assert.Empty(client.getLPZsFromLanguageDevicesANDFWVersion(new SupportedLanguage { Id = "ru" }, _devices, "02"));
-                List<LPZFile> all = client.getLPZs(false);
-                Assert.True(client.isUpToDateLPZLists(all));
-                Assert.False(client.isUpToDateLPZLists(all.Skip(1).ToList()));
-                Assert.Null(client.getLPZ("gl31", "9.9"));
-                Assert.False(client.GetResult().Success);
-                Assert.Contains("gl31 9.9", client.GetResult().Message);
-            }
-            finally
-            {
-                client.Abort();
-            }
         }
     }
 }

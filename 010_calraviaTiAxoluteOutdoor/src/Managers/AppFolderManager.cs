@@ -169,10 +169,6 @@ namespace calravia.TiAxoluteOutdoor.Managers
 	    /// <summary>
 	    /// Any failure, including a lookup before Init, is logged and surfaces as BTException 2007.
 	    /// </summary>
-	    public static void ClearFolder(FolderType folder)
-	    {
-		    ClearFolder(folder, BTUtil.DeleteOptions.daPulire);
-	    }
 	    public static void ClearFolder(FolderType folder, BTUtil.DeleteOptions opt)
 	    {
 		    try
@@ -184,6 +180,10 @@ namespace calravia.TiAxoluteOutdoor.Managers
 			    GenericUtility.LogException("[AppFolderManager][ClearFolder]", ex);
 			    throw new BTException(2007);
 		    }
+	    }
+	    public static void ClearFolder(FolderType folder)
+	    {
+		    ClearFolder(folder, BTUtil.DeleteOptions.daPulire);
 	    }
 
 	    internal static void InitAppFolders()

@@ -24,10 +24,6 @@ namespace calravia.TiAxoluteOutdoor.Managers
         /// rest get the fast check. Only currentNode is redrawn, and only when redrawRequired is
         /// set.
         /// </summary>
-        internal void RecalculatePrjValidity(ITreeNode currentNode, bool redrawRequired)
-        {
-            RecalculatePrjValidity(currentNode, redrawRequired, false);
-        }
         internal void RecalculatePrjValidity(ITreeNode currentNode, bool redrawRequired,bool doAllChecks)
         {
             try
@@ -83,6 +79,10 @@ namespace calravia.TiAxoluteOutdoor.Managers
                 else
                     GenericUtility.ManageException(new BTException("err.initPrgError"), "[ProjectValidityManager][RecalculatePrjValidity]");
             }
+        }
+        internal void RecalculatePrjValidity(ITreeNode currentNode, bool redrawRequired)
+        {
+            RecalculatePrjValidity(currentNode, redrawRequired, false);
         }
         #endregion
     }

@@ -342,13 +342,13 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                             AppHelper.PrjManager.SetPrjModified();
                             switch (AddressBookLauncher.AllowedInsertType)
                             {
-                                // Allowing no insert types only locks the setting to "0" and
-                                // leaves the stored insert type unchanged.
+                                // Numeric and alphanumeric entries allowed: the lock is set to "0"
+                                // and the stored insert type stays unchanged.
                                 case InsertModeAllowed.numericAndAlphanumeric:
                                     AppHelper.PrjManager.GetXMLManager().SetInsertTypeLocked("0");
                                     break;
-                                // Allowing all insert types sets the lock to "1" and resets the
-                                // insert type to "0".
+                                // Numeric entries only: the lock is set to "1" and the insert
+                                // type is reset to "0".
                                 case InsertModeAllowed.numericOnly:
                                     AppHelper.PrjManager.GetXMLManager().SetInsertTypeLocked("1");
                                     AppHelper.PrjManager.GetXMLManager().SetInsertType("0");

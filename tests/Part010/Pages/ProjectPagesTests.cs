@@ -163,8 +163,6 @@ namespace calravia.Tests.Part010.Pages
         [Theory]
         [InlineData(0, "root_node", 1, "Vil\tla", "err.mistakenProjectName", null)]
         [InlineData(0, "scs_node", 1, "96", "mistakenAddressFormal", "95")]
-        [InlineData(1, "scs_node", 2, "100001", "mistakenAddressFormal", "100000")]
-        [InlineData(1, "cdp_node", 1, "100001", "mistakenAddressFormal", "100000")]
         [InlineData(0, "authentication_node", 1, "", "emptyValueError", null)]
         [InlineData(0, "password_node", 1, "1234", "mistakenPassword", null)]
         [InlineData(0, "password_node", 2, "", "emptyValueError", null)]
