@@ -41,7 +41,7 @@ namespace Skybound.VisualTips
         }
 
         // Shows the tip's title and text under the given screen rectangle of the control, for a few seconds
-        // or until the control goes away.
+        // or until the control is hidden or goes away.
         public void ShowTip(VisualTip tip, Rectangle screenRect, Control control, VisualTipDisplayOptions options)
         {
             Hide();
@@ -52,13 +52,15 @@ namespace Skybound.VisualTips
                 _toolTip.ForeColor = Renderer.TextColor;
             string text = string.IsNullOrEmpty(tip.FooterText) ? tip.Text : tip.Text + Environment.NewLine + tip.FooterText;
             control.Disposed += TargetGone;
+            control.VisibleChanged += TargetGone;
             _toolTip.Show(text ?? string.Empty, control, control.PointToClient(new Point(screenRect.Left, screenRect.Bottom)));
             _timer.Start();
         }
 
         private void TargetGone(object sender, EventArgs e)
         {
-            Hide();
+            if (_target.IsDisposed || !_target.Visible)
+                Hide();
         }
 
         private void Hide()
@@ -67,6 +69,7 @@ namespace Skybound.VisualTips
             if (_target == null)
                 return;
             _target.Disposed -= TargetGone;
+            _target.VisibleChanged -= TargetGone;
             if (!_target.IsDisposed)
                 _toolTip.Hide(_target);
             _target = null;

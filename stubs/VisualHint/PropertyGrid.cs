@@ -148,6 +148,14 @@ namespace VisualHint.SmartPropertyGrid
             Redraw();
         }
 
+        // A page taken off its window hides its editor, and with it the editor's tip; a redraw shows the editor again.
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent == null && _editor != null)
+                _editor.Visible = false;
+        }
+
         protected virtual void OnPropertySelected(PropertySelectedEventArgs e)
         {
         }

@@ -64,10 +64,10 @@ namespace calravia.Tests.Part010
                 AppHelper.PrjManager.GetXMLManager().SetEthIPAddress("10.0.0.9");
                 Book(AppDB, "m1:1");
                 ProjectTests.SaveAs(form);
-                Reply(_said, DialogResult.Yes, DialogResult.No);
+                Reply(_said, DialogResult.Yes, DialogResult.No, DialogResult.OK);
                 AppHelper.Controller.DownloadExtraAndConfAction(form, true);
             });
-            Assert.Equal(new[] { Text("addbook.chooseUpdateMode"), Text("addbook.keepAdminBadges") }, _said);
+            Assert.Equal(new[] { Text("addbook.chooseUpdateMode"), Text("addbook.keepAdminBadges"), Text("tiaxolutembp.btesuWiz.caption.Download") + ": completed" }, _said);
             var conf = new System.Xml.XmlDocument();
             conf.Load(Path.Combine(Unzip("conf.zip", AppAttributes.DefaultPwd), "conf.xml"));
             Assert.Equal("Sent", conf.SelectSingleNode("//setup/generale/nome").InnerText);
@@ -79,8 +79,8 @@ namespace calravia.Tests.Part010
         /// <summary>The device's address book merged into the project's (No), or only its administrators
         /// taken into a book that has none (Yes, Yes); the merged book is what is sent.</summary>
         [Theory]
-        [InlineData("ma,mb,mc", DialogResult.No, DialogResult.OK)]
-        [InlineData("ma,mb", DialogResult.Yes, DialogResult.Yes)]
+        [InlineData("ma,mb,mc", DialogResult.No, DialogResult.OK, DialogResult.OK, DialogResult.OK)]
+        [InlineData("ma,mb", DialogResult.Yes, DialogResult.Yes, DialogResult.OK, DialogResult.OK)]
         public void DownloadTakesTheDeviceAddressBookAsAnswered(string members, params DialogResult[] answers)
         {
             string deviceBook = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -95,7 +95,8 @@ namespace calravia.Tests.Part010
                 AppHelper.Controller.DownloadExtraAndConfAction(form, true);
                 Assert.Equal(members, string.Join(",", Sql(Path.Combine(AppDB, "pemono.db"), "SELECT ID_MEMBER FROM ANA_MEMBER ORDER BY 1")));
             });
-            Assert.Equal(2, _said.Count);
+            Assert.Equal(answers.Length, _said.Count);
+            Assert.Contains(Text("addbook.addBookUpload") + ": completed", _said);
         }
 
         [Fact]
@@ -106,7 +107,7 @@ namespace calravia.Tests.Part010
                 AppHelper.PrjManager.GetXMLManager().SetEthIPAddress("10.0.0.5");
                 Book(AppDB, "m1:2");
                 ProjectTests.SaveAs(form);
-                Reply(_said, DialogResult.Yes);
+                Reply(_said, DialogResult.Yes, DialogResult.OK, DialogResult.OK);
                 AppHelper.Controller.DownloadExtraAndConfAction(form, true);
 
                 MainForm other = NewProject("Other", 0);
@@ -119,6 +120,7 @@ namespace calravia.Tests.Part010
                 Assert.Equal(new[] { "m1" }, Sql(Path.Combine(AppDB, "pemono.db"), "SELECT ID_MEMBER FROM ANA_MEMBER"));
                 Assert.False(AppHelper.PrjManager.IsSaved());
             });
+            Assert.Equal(3, _said.Count);
         }
 
         /// <summary>Device info reads the versions the MyHome page shows; a firmware package of the service
@@ -128,10 +130,13 @@ namespace calravia.Tests.Part010
         {
             File.WriteAllText(Path.Combine(Device, "deviceinfo.xml"), "<DeviceInfo><FwVer>2.3.1</FwVer><PicVersion>1.7</PicVersion></DeviceInfo>");
             Ui(() => {
+                Reply(_said, DialogResult.OK, DialogResult.OK);
                 AppHelper.Controller.RequestDeviceInfoAction();
                 File.WriteAllText(Path.Combine(AppFolderManager.GetFolder(FolderType.servicePackFolder), "fw.fwz"), "firmware");
                 AppHelper.Controller.UpdateFirmwareAction(AppController.MainFormRef, false);
             });
+            Assert.Equal(new[] { Text("tiaxolutembp.btesuWiz.caption.DeviceInfo") + ": completed\r\nFirmware 2.3.1, PIC 1.7",
+                Text("tiaxolutembp.btesuWiz.caption.FirmwareUpdate") + ": completed" }, _said);
             Assert.Equal("2.3.1", AppController.DevInfo.FwVer);
             Assert.Equal("1.7", AppController.DevInfo.PicVersion);
             Assert.Equal("firmware", File.ReadAllText(Path.Combine(Device, "fw.fwz")));

@@ -17,7 +17,7 @@ namespace calravia.BtESUWizard
         public string PicVersion { get; set; }
     }
 
-    // Runs the operation at once, with no window; the outcome goes to GetOperationResults and the log folder.
+    // Runs the operation at once; the outcome goes to GetOperationResults, the log folder and a message box.
     public class BtESUWizard
     {
         public void RunEmbedded(IWin32Window parent, string title, XmlDocument doc)
@@ -43,6 +43,11 @@ namespace calravia.BtESUWizard
                 File.AppendAllText(Path.Combine(h.LogFolder, "BtESUWizard.log"), $"{DateTime.Now:s} {h.Operation} {device}: {error ?? "completed"}\r\n");
             }
             catch (Exception) { }
+            // As the wizard's own window would, the outcome is shown to the parent window.
+            string shown = title + ": " + (error ?? "completed");
+            if (error == null && h.Operation == OperationType.DEVICE_INFO)
+                shown += $"\r\nFirmware {h.Devices[0].DevInfo.FwVer}, PIC {h.Devices[0].DevInfo.PicVersion}";
+            MessageBox.Show(parent, shown, title, MessageBoxButtons.OK, error == null ? MessageBoxIcon.Information : MessageBoxIcon.Error);
         }
 
         // null when done, else what went wrong.
