@@ -25,13 +25,13 @@ namespace calravia.TiAxoluteOutdoor
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = MinimizeBox = false;
-            Button ok = new Button { Text = GenericUtility.RM.GetString("confirm"), Location = new Point(170, 55), DialogResult = DialogResult.OK };
+            Button ok = new Button { Text = GenericUtility.RM.GetString("confirm"), Location = new Point(170, 55) };
             Button cancel = new Button { Text = GenericUtility.RM.GetString("cancel"), Location = new Point(260, 55), DialogResult = DialogResult.Cancel };
             ok.Click += (s, e) => {
                 if (FormalChecks.CheckProjectName(ProjectName))
-                    return;
-                DialogResult = DialogResult.None;
-                MessageBox.Show(GenericUtility.RM.GetString("err.mistakenProjectName"), GenericUtility.RM.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    DialogResult = DialogResult.OK;
+                else
+                    MessageBox.Show(GenericUtility.RM.GetString("err.mistakenProjectName"), GenericUtility.RM.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
             Controls.AddRange(new Control[] { ok, cancel, _name, new Label { Text = GenericUtility.RM.GetString("insertProjectName"), Dock = DockStyle.Top } });
             AcceptButton = ok;

@@ -59,6 +59,8 @@ namespace calravia.TiAxoluteOutdoor
             // The default project and the address-book templates, before the address book starts.
             prjManager.GetAppResources();
             AppHelper.Controller = AppController.CreateInstance(startMenu, null, prjManager, null);
+            // The device language until a language package sets it.
+            AppHelper.Controller.DeviceLang = GenericUtility.Lang;
             return startMenu;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -99,15 +100,18 @@ namespace calravia.Tests.Part010
             Assert.Contains(Text("addbook.addBookUpload") + ": completed", _said);
         }
 
+        /// <summary>Read from the device as right after the start (no language package chosen): the project opens in a
+        /// new main window, in the program's language, and once saved is sent back.</summary>
         [Fact]
         public void UploadOpensTheDeviceProjectInANewMainWindow()
         {
             Ui(() => {
                 MainForm form = NewProject("Device", 1);
-                AppHelper.PrjManager.GetXMLManager().SetEthIPAddress("10.0.0.5");
+                AppHelper.PrjManager.GetXMLManager().SetEthIPAddress("192.168.1.5");
+                AppHelper.PrjManager.GetXMLManager().SetLanguage("fr");
                 Book(AppDB, "m1:2");
                 ProjectTests.SaveAs(form);
-                Reply(_said, DialogResult.Yes, DialogResult.OK, DialogResult.OK);
+                Reply(_said, DialogResult.Yes, DialogResult.OK, DialogResult.OK, DialogResult.Yes, DialogResult.OK);
                 AppHelper.Controller.DownloadExtraAndConfAction(form, true);
 
                 MainForm other = NewProject("Other", 0);
@@ -115,12 +119,18 @@ namespace calravia.Tests.Part010
                 var uploaded = (MainForm)AppController.MainFormRef;
                 Assert.True(other.IsDisposed);
                 Assert.Equal("Device", uploaded.treeView.Nodes[0].Text);
-                Assert.Equal("10.0.0.5", AppHelper.PrjManager.GetXMLManager().GetEthIPAddress());
+                Assert.Equal("192.168.1.5", AppHelper.PrjManager.GetXMLManager().GetEthIPAddress());
                 Assert.Equal("1", AppHelper.PrjManager.GetXMLManager().GetComMode());
+                Assert.Equal(GenericUtility.Lang, AppHelper.PrjManager.GetXMLManager().GetLanguage());
+                Assert.NotEqual(Color.Red, NodeColor("language_node"));
                 Assert.Equal(new[] { "m1" }, Sql(Path.Combine(AppDB, "pemono.db"), "SELECT ID_MEMBER FROM ANA_MEMBER"));
                 Assert.False(AppHelper.PrjManager.IsSaved());
+                ProjectTests.SaveAs(uploaded);
+                AppHelper.Controller.DownloadExtraAndConfAction(uploaded, true);
             });
-            Assert.Equal(3, _said.Count);
+            string download = Text("tiaxolutembp.btesuWiz.caption.Download") + ": completed";
+            Assert.Equal(new[] { download, Text("tiaxolutembp.btesuWiz.caption.Upload") + ": completed", download }, _said.Where(t => t.EndsWith("completed")));
+            Assert.Equal(5, _said.Count);
         }
 
         /// <summary>Device info reads the versions the MyHome page shows; a firmware package of the service

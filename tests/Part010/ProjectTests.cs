@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -34,11 +35,28 @@ namespace calravia.Tests.Part010
             return AppHelper.Controller.OpenProject(sender, openMainForm);
         }
 
+        /// <summary>New as the start window runs it: the name (a refused one first), plant type, contact size, working mode.</summary>
         [Fact]
         public void NewProjectFromTheDefaultConfigurationHasTheSettingsTree()
         {
+            var said = new List<string>();
+            bool keptOpen = false;
             string tree = Ui(() => {
-                MainForm form = NewProject("Villa", 1);
+                Answer<NewProjectForm>(d => {
+                    d.Controls.OfType<TextBox>().Single().Text = "  ";
+                    Reply(said, DialogResult.OK);
+                    d.AcceptButton.PerformClick();
+                    Answer<NewProjectForm>(again => {
+                        keptOpen = again == d;
+                        again.Controls.OfType<TextBox>().Single().Text = "Villa";
+                        Answer<PlantType>(p => { Find<RadioButton>(p, "radioButton1").Checked = true; Find<Button>(p, "uiButtonEnd").PerformClick(); });
+                        Answer<ContactNumber>(c => Find<Button>(c, "uiButtonConfirm").PerformClick());
+                        Answer<WorkingMode>(w => { Find<RadioButton>(w, "radioButton1").Checked = true; Find<Button>(w, "uiButtonEnd").PerformClick(); });
+                        again.AcceptButton.PerformClick();
+                    });
+                });
+                NewProjectForm.Run((Form)AppController.MainFormRef);
+                MainForm form = (MainForm)AppController.MainFormRef;
                 Func<TreeNode, string> dump = null;
                 dump = n => n.Name + (n.Nodes.Count == 0 ? "" : "(" + string.Join(",", n.Nodes.Cast<TreeNode>().Select(dump)) + ")");
                 Assert.Equal("Villa", form.treeView.Nodes[0].Text);
@@ -49,6 +67,8 @@ namespace calravia.Tests.Part010
             Assert.Equal("root_node(generalparams_node(clock_node,language_node),connections_node(ethernet_node,scs_node,cdp_node),"
                 + "security_node(authentication_node),settings_node(call_node,contacts_node,setup_node(video_node,audio_node,lightPoint_node),"
                 + "homepage_node,password_node))", tree);
+            Assert.Equal(new[] { Text("err.mistakenProjectName") }, said);
+            Assert.True(keptOpen);
         }
 
         [Fact]

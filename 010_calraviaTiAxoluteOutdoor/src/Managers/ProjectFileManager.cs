@@ -244,7 +244,6 @@ namespace calravia.TiAxoluteOutdoor.Managers
 
                 _xmlManager.SetSwName(AppAttributes.SoftwareFriendlyName);
                 _xmlManager.SetVer(AppAttributes.SoftwareVersion);
-                _xmlManager.SetLanguage(GenericUtility.Lang);
 				
 				#endregion
 				

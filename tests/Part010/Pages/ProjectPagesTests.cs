@@ -1,9 +1,12 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using calravia.BTUtils.validation;
 using calravia.common.Grids;
+using calravia.common.utils;
 using calravia.TiAxoluteOutdoor;
 using calravia.TiAxoluteOutdoor.Managers;
 using calravia.TiAxoluteOutdoor.Utility;
@@ -79,12 +82,20 @@ namespace calravia.Tests.Part010.Pages
         public void TheLanguageIsAGeneralParameter()
         {
             Ui(() => {
-                NewProject("Language", 0);
+                MainForm form = NewProject("Language", 0);
                 Assert.Equal("clock_node,language_node", Children("generalparams_node"));
                 var general = Page("generalparams_node");
                 Assert.Equal(Text("generalParametersDesc"), general.FindProperty(0).Property.Comment);
                 Assert.Equal(Text("language"), general.FindProperty(2).Property.DisplayName);
                 Pick(Page("language_node"), 1, 3);
+                Assert.Equal("de", Conf("//setup//generale/language"));
+
+                // Saved as chosen, not in the program's language.
+                string saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                BTUtil.UnzipAll(ProjectTests.SaveAs(form), AppAttributes.DefaultPwd, saved);
+                var conf = new XmlDocument();
+                conf.Load(Path.Combine(saved, "conf.xml"));
+                Assert.Equal("de", conf.SelectSingleNode("//setup//generale/language").InnerText);
                 Assert.Equal("de", Conf("//setup//generale/language"));
             });
         }
