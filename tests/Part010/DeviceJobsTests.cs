@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using calravia.BtESUWizard;
-using calravia.common.utils;
 using calravia.TiAxoluteOutdoor;
 using calravia.TiAxoluteOutdoor.Managers;
 using calravia.TiAxoluteOutdoor.Utility;
@@ -44,14 +43,6 @@ namespace calravia.Tests.Part010
                 ";INSERT INTO ASS_BADGE_FUNCTION VALUES ('b{0}', {1})", m[0], m[1]))));
         }
 
-        /// <summary>The folder where the device's file f (a zip with password pwd) is unpacked.</summary>
-        static string Unzip(string f, string pwd)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            BTUtil.UnzipAll(Path.Combine(Device, f), pwd, dir);
-            return dir;
-        }
-
         static string AppDB
         {
             get { return AppFolderManager.GetFolder(FolderType.appDB); }
@@ -70,10 +61,10 @@ namespace calravia.Tests.Part010
             });
             Assert.Equal(new[] { Text("addbook.chooseUpdateMode"), Text("addbook.keepAdminBadges"), Text("tiaxolutembp.btesuWiz.caption.Download") + ": completed" }, _said);
             var conf = new System.Xml.XmlDocument();
-            conf.Load(Path.Combine(Unzip("conf.zip", AppAttributes.DefaultPwd), "conf.xml"));
+            conf.Load(Path.Combine(Unzip(Path.Combine(Device, "conf.zip"), AppAttributes.DefaultPwd), "conf.xml"));
             Assert.Equal("Sent", conf.SelectSingleNode("//setup/generale/nome").InnerText);
             Assert.Equal("10.0.0.9", conf.SelectSingleNode("//setup/ethernet/lan/addressip").InnerText);
-            string book = Directory.GetFiles(Device, "extra_*.zip").Select(f => Path.Combine(Unzip(Path.GetFileName(f), AppAttributes.ExtraPwd), "2", "pemono.db")).Single(File.Exists);
+            string book = Directory.GetFiles(Device, "extra_*.zip").Select(f => Path.Combine(Unzip(f, AppAttributes.ExtraPwd), "2", "pemono.db")).Single(File.Exists);
             Assert.Equal(new[] { "m1" }, Sql(book, "SELECT ID_MEMBER FROM ANA_MEMBER"));
         }
 

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using calravia.common.utils;
 using calravia.TiAxoluteOutdoor;
 using calravia.TiAxoluteOutdoor.GUI.PropertyGrids;
 using calravia.TiAxoluteOutdoor.Managers;
@@ -124,6 +125,14 @@ namespace calravia.Tests.Part010
         internal static string NewFile(string extension)
         {
             return Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName, "project" + extension);
+        }
+
+        /// <summary>The folder where the zip (password pwd) is unpacked.</summary>
+        internal static string Unzip(string zip, string pwd)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            BTUtil.UnzipAll(zip, pwd, dir);
+            return dir;
         }
 
         /// <summary>Answers the coming message boxes in turn with these buttons; their texts go to said.</summary>

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using calravia.BTUtils.validation;
 using calravia.common.Grids;
-using calravia.common.utils;
 using calravia.TiAxoluteOutdoor;
 using calravia.TiAxoluteOutdoor.Managers;
 using calravia.TiAxoluteOutdoor.Utility;
@@ -91,10 +90,8 @@ namespace calravia.Tests.Part010.Pages
                 Assert.Equal("de", Conf("//setup//generale/language"));
 
                 // Saved as chosen, not in the program's language.
-                string saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-                BTUtil.UnzipAll(ProjectTests.SaveAs(form), AppAttributes.DefaultPwd, saved);
                 var conf = new XmlDocument();
-                conf.Load(Path.Combine(saved, "conf.xml"));
+                conf.Load(Path.Combine(Unzip(ProjectTests.SaveAs(form), AppAttributes.DefaultPwd), "conf.xml"));
                 Assert.Equal("de", conf.SelectSingleNode("//setup//generale/language").InnerText);
                 Assert.Equal("de", Conf("//setup//generale/language"));
             });
