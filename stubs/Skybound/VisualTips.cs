@@ -23,12 +23,21 @@ namespace Skybound.VisualTips
     public class VisualTipProvider
     {
         private readonly ToolTip _toolTip = new ToolTip();
-        private readonly Timer _timer = new Timer { Interval = 5000 };
+        private readonly Timer _timer = new Timer { Interval = 100 };
         private Control _target;
+        private DateTime _shownAt;
+        private Point _mouseAt;
 
+        // The tip goes after a few seconds; WhileMouseInside, also once the mouse moves off its control, so that it
+        // takes no click meant for what it covers.
         public VisualTipProvider()
         {
-            _timer.Tick += (s, e) => Hide();
+            _timer.Tick += (s, e) => {
+                Point mouse = Control.MousePosition;
+                if (DateTime.Now - _shownAt > TimeSpan.FromSeconds(5) || (DisplayMode == VisualTipDisplayMode.WhileMouseInside
+                    && mouse != _mouseAt && !_target.RectangleToScreen(_target.ClientRectangle).Contains(mouse)))
+                    Hide();
+            };
         }
 
         public VisualTipOfficeRenderer Renderer { get; set; }
@@ -40,8 +49,8 @@ namespace Skybound.VisualTips
         {
         }
 
-        // Shows the tip's title and text under the given screen rectangle of the control, for a few seconds
-        // or until the control is hidden or goes away.
+        // Shows the tip's title and text under the given screen rectangle of the control, until the control is
+        // hidden or goes away at the latest.
         public void ShowTip(VisualTip tip, Rectangle screenRect, Control control, VisualTipDisplayOptions options)
         {
             Hide();
@@ -54,6 +63,8 @@ namespace Skybound.VisualTips
             control.Disposed += TargetGone;
             control.VisibleChanged += TargetGone;
             _toolTip.Show(text ?? string.Empty, control, control.PointToClient(new Point(screenRect.Left, screenRect.Bottom)));
+            _shownAt = DateTime.Now;
+            _mouseAt = Control.MousePosition;
             _timer.Start();
         }
 
