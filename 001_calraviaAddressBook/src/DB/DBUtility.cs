@@ -1465,8 +1465,11 @@ namespace calravia.AddressBook.DB
 				bool ret = false;
 				while (myReader.Read())
 				{
-					ret = true;
-					ret_value = (int)myReader[col_ANA_APT_LocalRecallTime];
+					if (myReader[col_ANA_APT_LocalRecallTime] != System.DBNull.Value)
+					{
+						ret = true;
+						ret_value = (int)myReader[col_ANA_APT_LocalRecallTime];
+					}
 					break;
 				}
 				if (ret)
@@ -1475,8 +1478,8 @@ namespace calravia.AddressBook.DB
 				}
 				else
 				{
-					// With no apartments the result is false and the return value stays
-					// int.MinValue.
+					// With no apartments, or no time stored yet, the result is false and the
+					// return value stays int.MinValue.
 					result = false;
 				}
 
