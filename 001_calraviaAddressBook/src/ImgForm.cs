@@ -323,6 +323,8 @@ namespace calravia.AddressBook
 
         private void btnDeselect_Click(object sender, EventArgs e)
         {
+            if (gridExImg.GetRow() == null) return;
+
             ((MainForm)this.Owner).ChangeImgApt(gridExImg.GetRow().Cells["ID_IMG"].Text, null);
         }
     }
