@@ -443,16 +443,24 @@ namespace calravia.AddressBook
         
         private void SaveDbApp(BackgroundWorker worker, DoWorkEventArgs e)
         {
+            string prjDbPath = Path.Combine(DBUtility.prjAddbookDBFolder, DBUtility.prjAddbookDBName);
+            string bckDbPath = prjDbPath + ".bck";
+            bool dbReplaced = false;
             try
             {
                 worker.ReportProgress(0);
 
                 // Saving starts by overwriting the project database with the template, so every
-                // table is written from scratch by WriteDB; if WriteDB then fails the old file is
-                // already lost.
+                // table is written from scratch by WriteDB; a copy of the old file is kept first
+                // and put back if the write fails.
+                if (File.Exists(prjDbPath))
+                {
+                    File.Copy(prjDbPath, bckDbPath, true);
+                }
                 File.Copy(Path.Combine(AppFolderManager.GetFolder(FolderType.appDBTplFolder),
                                        ConfigurationManager.AppSettings["dbTplName"]),
                           Path.Combine(DBUtility.prjAddbookDBFolder, DBUtility.prjAddbookDBName), true);
+                dbReplaced = true;
                 
                 // A short pause between copying the file and opening it again.
                 Thread.Sleep(500);
@@ -468,12 +476,25 @@ namespace calravia.AddressBook
                 
                 // Progress 80 is the signal that ProgressChanged uses to hide the save icon and
                 // the undo links, so it must be reported only after a successful write.
+                BTUtil.SafeDeleteFile(bckDbPath);
                 worker.ReportProgress(80);
                 e.Result = new OperationResult(OperationResult.OpResult.Success, "");
 
             }
             catch (Exception ex)
             {
+                if (dbReplaced && File.Exists(bckDbPath))
+                {
+                    try
+                    {
+                        File.Copy(bckDbPath, prjDbPath, true);
+                        BTUtil.SafeDeleteFile(bckDbPath);
+                    }
+                    catch (Exception exRestore)
+                    {
+                        DBUtility.WriteLog(exRestore, new String[0][]);
+                    }
+                }
                 DBUtility.WriteLog(ex, new String[0][]);
                 string msg = string.Empty;
                 if (ex is BTException)
@@ -650,6 +671,9 @@ namespace calravia.AddressBook
         {           
             lblWarningReachAddr.Visible = false;
 
+            View prevView = OldView;
+            _oldView = _currentView;
+
             // Pass 0 rebuilds the imported grid and pass 1 the application grid; both share the
             // same adapter objects, so the connection string must be switched before each pass.
             for (int app_imp = 0; app_imp < 2; app_imp++)
@@ -695,7 +719,7 @@ namespace calravia.AddressBook
                         // The alphabetic and card views leave the table filtered and grouped per
                         // member, so leaving them rolls the table back and drops the filter; any
                         // other earlier view commits the table as it stands.
-                        if (OldView == View.alphabetic ||  OldView == View.card)
+                        if (prevView == View.alphabetic ||  prevView == View.card)
                         {
                             tmpTable.RejectChanges();
                             tmpTable.DefaultView.RowFilter = "";

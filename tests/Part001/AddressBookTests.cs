@@ -88,13 +88,21 @@ namespace calravia.Tests.Part001
             Assert.Equal(new[] { "2002" }, AddressBookLauncher.GetAdminMember(prj, Book.DbName, out ok).Select(m => m.Id_member));
         }
 
-        [Fact]
-        public void DeletedContactComesBackWithUndo()
+        /// <summary>Also after a visit to the alphabetic view, which leaves its grouping behind.</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DeletedContactComesBackWithUndo(bool afterAlphabeticView)
         {
             string prj = Book.NewFolder();
             Book.Db(TwoApartments(), prj);
             UiDriver.Run(ui => Window(ui, prj, main =>
             {
+                if (afterAlphabeticView)
+                {
+                    Command(main, "setView3");
+                    Command(main, "setView1");
+                }
                 DBUtility db = UiDriver.Get<DBUtility>(main, "dbutility");
                 GridEX app = Grid(main, "gridExApp");
                 GridEXRow rossi = app.GetRows().Single(r => r.Cells["ANA_MEMBER_Surname"].Text == "Rossi");
