@@ -132,7 +132,7 @@ namespace calravia.common.BTLanguageChooser
                 if (!_manager.IsAvailableLanguage(currentLanguage)) continue;
 
                 ((RadioButton) _radioButtonHT[currentLanguage]).Enabled = true;
-                if (_currentLanguage == s)
+                if (SelectedLanguage == null && _currentLanguage == s)
                 {
                     ((RadioButton) _radioButtonHT[currentLanguage]).Checked = true;
                     this.SelectedLanguage = s;

@@ -16,10 +16,15 @@ namespace calravia.Tests
             // Xvfb has no window manager to activate the dialog: the test raises Activated as one would.
             DialogDriver.Drive<LanguageChooser>(() => result = dialog.ShowDialog(), d =>
             {
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, new object[] { System.EventArgs.Empty });
+                Activate(d);
                 act(d);
             });
             return result;
+        }
+
+        private static void Activate(LanguageChooser dialog)
+        {
+            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { System.EventArgs.Empty });
         }
 
         private static void Click(Control dialog, string button)
@@ -41,12 +46,13 @@ namespace calravia.Tests
                 });
         }
 
+        /// <summary>The choice holds when the dialog comes to the front again before Confirm.</summary>
         [Fact]
         public void ConfirmReturnsTheChosenLanguageAndCancelReturnsNone()
         {
             using (LanguageChooser dialog = new LanguageChooser("it", "it;en", new BTThemeParser()))
             {
-                Assert.Equal(DialogResult.OK, Run(dialog, d => { DialogDriver.Find<RadioButton>(d, "rdEN").PerformClick(); Click(d, "btnConfirm"); }));
+                Assert.Equal(DialogResult.OK, Run(dialog, d => { DialogDriver.Find<RadioButton>(d, "rdEN").PerformClick(); Activate(d); Click(d, "btnConfirm"); }));
                 Assert.Equal("en", dialog.SelectedLanguage);
             }
             using (LanguageChooser dialog = new LanguageChooser("it", "it;en", new BTThemeParser()))
