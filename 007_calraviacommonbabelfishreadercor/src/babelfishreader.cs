@@ -326,6 +326,10 @@ namespace calravia.common.babelfishreader.core
             else
             {
                 // The log file keeps the fixed product name.
+                if (BFLog == null)
+                {
+                    BFLog = new Logger();
+                }
                 BFLog.SetLogFileParams(productName, babelFishReaderLogPath);
                 BFLog.SetLevel(logLevel);
             }
@@ -2713,11 +2717,14 @@ namespace calravia.common.babelfishreader.core
         /// </summary>
         /// <param name="bus">bus to navigate to extract the objects</param>
         /// <param name="goThroughInterface">true - include the navigation also for interfaces controlling objects</param>
+        /// <param name="visitedBuses">ids of the buses the walk has already been through</param>
         /// <returns>the objects recursively in the installation</returns>
-        private List<parse.Object> GetObjectsRecursiveByBus(Bus bus, bool goThroughInterface)
+        private List<parse.Object> GetObjectsRecursiveByBus(Bus bus, bool goThroughInterface, HashSet<string> visitedBuses = null)
         {
-            // A missing bus gives an empty list. This is how walks end at unknown BusOut ids.
-            if (bus != null)
+            visitedBuses = visitedBuses ?? new HashSet<string>();
+            // A missing bus, or one the walk has already been through, gives an empty list. This is
+            // how walks end at unknown BusOut ids and on bus links that form a loop.
+            if (bus != null && visitedBuses.Add(bus.BusId))
             {
                 if ((bus.CollectionInterface != null) &&
                     (bus.CollectionInterface.InterfaceList != null) &&
@@ -2726,25 +2733,23 @@ namespace calravia.common.babelfishreader.core
 
                     // GetObjectsByBus applies the room, group, interface and system filters. So
                     // each bus level is filtered before its results are merged.
-                    List<parse.Object> res = GetObjectsByBus(Convert.ToInt32(bus.BusId));
+                    List<parse.Object> res = GetObjectsByBus(Convert.ToInt32(bus.BusId)) ?? new List<parse.Object>();
                     foreach (Interface tempInterface in bus.CollectionInterface.InterfaceList)
                     {
                         // Interfaces of type "74" are crossed only when goThroughInterface is
-                        // true. All other interfaces with a BusOut are always followed. The
-                        // recursion has no visited set, so it relies on the bus links not forming
-                        // a cycle.
+                        // true. All other interfaces with a BusOut are always followed.
                         if ((!tempInterface.KeyObject.Equals(Interface74KeyObject)) ||
                                 goThroughInterface)
                         {
                             if (!string.IsNullOrEmpty(tempInterface.BusOut))
-                            res.AddRange(GetObjectsRecursiveByBus(GetBus(Convert.ToInt32(tempInterface.BusOut)), goThroughInterface));
+                            res.AddRange(GetObjectsRecursiveByBus(GetBus(Convert.ToInt32(tempInterface.BusOut)), goThroughInterface, visitedBuses));
                         }
                     }
                     return res;
                 }
                 else
                 {
-                    return GetObjectsByBus(Convert.ToInt32(bus.BusId));
+                    return GetObjectsByBus(Convert.ToInt32(bus.BusId)) ?? new List<parse.Object>();
                 }
             }
             else
@@ -3115,7 +3120,19 @@ namespace calravia.common.babelfishreader.core
         /// <returns>all the physically connected objects with respect to an interface</returns>
         private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThrougInterface)
         {
+            return GetPhysicalLinkedObjects(i, b, goThrougInterface, new HashSet<string>());
+        }
+
+        /// <summary>
+        /// The method returns all the physically connected objects with respect to an interface, skipping buses already visited
+        /// </summary>
+        private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThrougInterface, HashSet<string> visitedBuses)
+        {
             List<parse.Object> foundObjects = new List<parse.Object>();
+            if (b != null && !visitedBuses.Add(b.BusId))
+            {
+                return foundObjects;
+            }
             var interfaceFromBus = GetInterfaceFromBus(b);
 
             foreach (Interface itf in interfaceFromBus)
@@ -3135,13 +3152,13 @@ namespace calravia.common.babelfishreader.core
                         // far bus's objects, and only when goThrougInterface is true.
                         if (itf.KeyObject.Equals(Interface76KeyObject) || itf.KeyObject.Equals(Interface75KeyObject))
                         {
-                            foundObjects.AddRange(GetObjectsByBus(parsBus));
-                            foundObjects.AddRange(GetPhysicalLinkedObjects(itf, GetBus(parsBus), goThrougInterface));
+                            foundObjects.AddRange(GetObjectsByBus(parsBus) ?? new List<parse.Object>());
+                            foundObjects.AddRange(GetPhysicalLinkedObjects(itf, GetBus(parsBus), goThrougInterface, visitedBuses));
                         }
                         else
                         {
                             if (goThrougInterface)
-                                foundObjects.AddRange(GetObjectsByBus(parsBus));
+                                foundObjects.AddRange(GetObjectsByBus(parsBus) ?? new List<parse.Object>());
                         }
                     }
                 }

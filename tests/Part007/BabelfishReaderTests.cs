@@ -27,6 +27,18 @@ namespace calravia.Tests.Part007
   </BUS>
 </MYHOME>";
 
+        // Two buses, each with a linking interface to the other
+        const string Ring = @"<MYHOME PROJECT_NAME='Ring' VERSION='1.2.3' TYPE='1' DATE='2024-05-01' VALIDATE='1'>
+  <BUS ID='1' LEVEL='1'>
+    <INTERFACE ID='60' KEYOBJECT='75' BUSIN='1' BUSOUT='2'/>
+    <SYSTEM ID='1'><OBJECT ID='101' KEYOBJECT='2'/></SYSTEM>
+  </BUS>
+  <BUS ID='2' LEVEL='2'>
+    <INTERFACE ID='61' KEYOBJECT='75' BUSIN='2' BUSOUT='1'/>
+    <SYSTEM ID='2'><OBJECT ID='201' KEYOBJECT='127'/></SYSTEM>
+  </BUS>
+</MYHOME>";
+
         // An archive as the reader expects it (one XML file, the code's password), loaded into a new reader
         static babelfishreader Load(string xml, string entry = "flat_L3.XML", string password = "<ZIP_PASSWORD>")
         {
@@ -81,6 +93,12 @@ namespace calravia.Tests.Part007
         }
 
         [Fact]
+        public void WalksBusLinksThatFormALoopOnce()
+        {
+            Assert.Equal(new[] { "101", "201", "60", "61" }, Ids(Load(Ring).GetChildObjects(60, true)));
+        }
+
+        [Fact]
         public void LooksUpAKeyParameterAndFiltersObjects()
         {
             babelfishreader r = Load(Flat);
@@ -88,6 +106,7 @@ namespace calravia.Tests.Part007
             Assert.Null(r.GetKeyParFromKeyConf(101, "OTHER"));
             r.SetFilter("<FILTER><ROOM ID='2'/></FILTER>", false);
             Assert.Equal(new[] { "102" }, Ids(r.GetObjects()));
+            Assert.Empty(r.GetChildObjects(50, true));
         }
 
         [Fact]
