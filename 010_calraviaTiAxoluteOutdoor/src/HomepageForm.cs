@@ -534,6 +534,8 @@ namespace calravia.TiAxoluteOutdoor
                 {
                     // The image at currentImgPath is disposed first so the file can be overwritten
                     // by the copy.
+                    if (!File.Exists(currentImgPath + ".bak") && File.Exists(currentImgPath))
+                        File.Copy(currentImgPath, currentImgPath + ".bak", true);
                     BTUtil.SafeDisposeImage(AppAttributes.SoftwareFriendlyName, currentImgPath);
                     File.Copy(path, currentImgPath, true);
                 }
@@ -873,6 +875,7 @@ namespace calravia.TiAxoluteOutdoor
             labelNormalTextRow3.Font = HpUtility.GetFont(labelNormalTextRow3.Font, minSize);
             labelNormalTextRow4.Font = HpUtility.GetFont(labelNormalTextRow4.Font, minSize);
             labelNormalTextRow5.Font = HpUtility.GetFont(labelNormalTextRow5.Font, minSize);
+            _normalSize = minSize;
 
             Console.WriteLine("min size = {0}", minSize);
         }
@@ -937,18 +940,24 @@ namespace calravia.TiAxoluteOutdoor
         private void HomepageForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             DisposeHomepageResources();
+            // Closed other than by Cancel, the form keeps the new image as Confirm does, so no
+            // backup is left for the next opening to take as its own.
+            if (!Cancel)
+                BTUtil.SafeDeleteFile(currentImgPath + ".bak");
         }
 
         /// <summary>
-        /// Template 1 saves the current image as .bak before overwriting it with the default.
-        /// Confirm deletes that backup, and Cancel restores from it.
+        /// Template 1 saves the current image as .bak, unless a backup of the image the form opened
+        /// with is already there, before overwriting it with the default. Confirm deletes that
+        /// backup, and Cancel restores from it.
         /// </summary>
         private void uiButtonReset_Click(object sender, EventArgs e)
         {
             int newTemplateId = int.Parse(uiComboBox1.SelectedItem.Value.ToString());
             if (newTemplateId == 1)
             {
-                File.Copy(currentImgPath, currentImgPath + ".bak", true);
+                if (!File.Exists(currentImgPath + ".bak"))
+                    File.Copy(currentImgPath, currentImgPath + ".bak", true);
                 BTUtil.SafeDisposeImage(AppAttributes.SoftwareFriendlyName, currentImgPath);
                 File.Copy(Path.Combine(AppFolderManager.GetFolder(FolderType.defaultResources), "home.png"),
                           currentImgPath, true);
@@ -956,13 +965,12 @@ namespace calravia.TiAxoluteOutdoor
                 _homepageItem.Changed = true;
             }else if (newTemplateId == 3)
             {
-                // Template 3 asks the XML manager for its default text, then reloads the form
-                // through the update path of SetValues.
+                // Template 3 asks the XML manager for its default text, then clears the form and
+                // fills the rows with it.
                 AppHelper.PrjManager.GetXMLManager().UpdateHomepageParamsNode();
                 string param1 = AppHelper.PrjManager.GetXMLManager().GetParam1();
-                HomepageItem hpItem = new HomepageItem(3, param1, "", "", "");
-                hpItem.Changed = true;
-                SetValues(hpItem, true);
+                UpdatePreview();
+                ParseText(param1, new EditBox[] {textBoxNormalTextRow1, textBoxNormalTextRow2, textBoxNormalTextRow3, textBoxNormalTextRow4, textBoxNormalTextRow5});
             }
         }
 

@@ -173,20 +173,24 @@ namespace calravia.Tests.Part010.Pages
             });
         }
 
+        /// <summary>The rows' size saved is the one they are all shown at, that of the longest row.</summary>
         [Fact]
         public void TheHomepageTextsAreSaved()
         {
+            float shown = 0;
             Ui(() => {
                 NewProject("Texts", 0);
                 Answer<HomepageForm>(d => {
                     Find<ComboBox>(d, "uiComboBox1").SelectedIndex = 3;
-                    Find<Control>(d, "textBoxNormalTextRow1").Text = "Welcome";
+                    Find<Control>(d, "textBoxNormalTextRow1").Text = "Welcome to all of you";
                     Find<Control>(d, "textBoxNormalTextRow2").Text = "Floor 2";
+                    shown = Find<Control>(d, "labelNormalTextRow1").Font.Size;
                     Find<Button>(d, "uiButtonConfirm").PerformClick();
                 });
                 Press(Page("homepage_node"), 1);
                 Assert.Equal("3", Conf("//pe_param//gui_pe//homepage/type"));
-                Assert.Equal("Welcome\\nFloor 2", Conf("//pe_param//gui_pe//homepage/param1"));
+                Assert.Equal("Welcome to all of you\\nFloor 2", Conf("//pe_param//gui_pe//homepage/param1"));
+                Assert.Equal((shown * 2).ToString(), Conf("//pe_param//gui_pe//homepage/param2"));
                 Assert.Equal(Text("template3"), Page("homepage_node").FindProperty(1).Property.Value.DisplayString);
                 Assert.True(AppHelper.PrjManager.IsModified());
             });
