@@ -72,6 +72,12 @@ namespace calravia.TiAxoluteOutdoor
                 }
             }
 
+            if (measureGraphics != null)
+            {
+                measureGraphics.Dispose();
+            }
+            bitmap.Dispose();
+
             return width;
         }//MeasureDisplayStringWidth
     
