@@ -115,22 +115,20 @@ namespace calravia.TiAxoluteOutdoor
         }
 
         /// <summary>
-        /// The value must split into at least four parts on '.', otherwise indexing throws. The
-        /// exception is passed to ManageException and _ipAddress stays unassigned, which leaves
-        /// Confirm with nothing to write into.
+        /// The value must split into at least four parts on '.', otherwise indexing throws and the
+        /// exception is passed to ManageException. The caller's object is kept first, so Confirm
+        /// still writes the boxes into it.
         /// </summary>
         public void SetValue(IpAddress ipAddress)
         {
             try
             {
+                _ipAddress = ipAddress;
                 var addr = ipAddress.ip.Split('.');
                 ipText1.Text = addr[0];
                 ipText2.Text = addr[1];
                 ipText3.Text = addr[2];
                 ipText4.Text = addr[3];
-                // This is set only after all four boxes are filled, so a failed split never keeps
-                // a half-loaded reference.
-                _ipAddress = ipAddress;
             }
             catch (Exception ex)
             {
