@@ -69,7 +69,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
 		    private static string MyDocumentsFolder_BT = null;
 		    private static string AppDataFolder_BT = null;
 		    private static Dictionary<FolderType, Folder> foldersDB = new Dictionary<FolderType,Folder>();
-		    private static bool inited = false;
+		    private static volatile bool inited = false;
 		    private static object plock = new object();
 	    #endregion
 	    #region metodi
@@ -83,6 +83,8 @@ namespace calravia.TiAxoluteOutdoor.Managers
 		    Folder folder;
 		    lock (plock)
 		    {
+		    if (inited)
+			    return;
 		    // Both roots end in SoftwareNameWithVersion, so each version gets its own folders.
 		    // Only the log folder goes under the user's Documents; the rest go under the shared
 		    // application data folder.
