@@ -357,9 +357,9 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                 // controlla il contenuto di Ringtone
                 pe = this.FindProperty(5);
                 temp = pe.Property;
-                // A stored "4" is flagged when the mode is not "0", because in those modes the
-                // list has only four entries, indexes 0 to 3.
-                if (AppHelper.PrjManager.GetXMLManager().GetRingTone() == "4" && AppHelper.PrjManager.GetXMLManager().GetMode() != "0")
+                // A stored general ringtone is flagged when the mode is not "0", because in those
+                // modes the list has only the four numbered tones, indexes 0 to 3.
+                if (AppHelper.PrjManager.GetXMLManager().GetRingTone() == _generalValue && AppHelper.PrjManager.GetXMLManager().GetMode() != "0")
                 {
                     msg = GenericUtility.RM.GetString("mistakenRingTone");
                     nodeStatus.AddErrorInternal(temp.Id.ToString(), msg);

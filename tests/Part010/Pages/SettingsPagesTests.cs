@@ -136,14 +136,14 @@ namespace calravia.Tests.Part010.Pages
             });
         }
 
-        /// <summary>In a residence the ring tones are 0 to 3: a stored 4 marks the call page.</summary>
+        /// <summary>In a residence the ring tones are 0 to 3: a stored general ring tone (9) marks the call page.</summary>
         [Fact]
         public void ARingToneOutOfAResidencesListIsMarked()
         {
             Ui(() => {
                 NewProject("Ring", 0, 1);
                 Assert.Equal(4, ((ComboBox)Editor(Page("call_node"), 5)).Items.Count);
-                AppHelper.PrjManager.GetXMLManager().SetRingTone("4");
+                AppHelper.PrjManager.GetXMLManager().SetRingTone("9");
                 AppHelper.Controller.CheckProjectValidity(null, true, true);
                 Assert.Equal(Text("mistakenRingTone"), Page("call_node").FindProperty(5).Property.Comment);
                 Assert.Equal(Color.Red, NodeColor("call_node"));
