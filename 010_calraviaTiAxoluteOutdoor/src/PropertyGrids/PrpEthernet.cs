@@ -376,14 +376,18 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                 var routerip = AppHelper.PrjManager.GetXMLManager().GetEthIPRouter().Split('.');
                 // Here true means the subnets match, despite the name err.
                 bool err = true;
-                // The loop bound comes from the mask alone, so the address and router must have at
-                // least as many octets. A non-numeric octet makes int.Parse throw, and that
-                // exception is not caught here.
+                // The loop bound comes from the mask; the comparison stops at the first octet that
+                // is missing or not numeric in the mask, address or router.
                 var iUbound = mask.GetUpperBound(0);
                 for (var i = 0; i <= iUbound; i++)
                 {
-                    var bytemask = int.Parse(mask[i]);
-                    if ((int.Parse(ip[i]) & bytemask) != (int.Parse(routerip[i]) & bytemask))
+                    int bytemask, ipByte, routerByte;
+                    if (i >= ip.Length || i >= routerip.Length ||
+                        !int.TryParse(mask[i], out bytemask) ||
+                        !int.TryParse(ip[i], out ipByte) ||
+                        !int.TryParse(routerip[i], out routerByte))
+                        break;
+                    if ((ipByte & bytemask) != (routerByte & bytemask))
                     {
                         err = false;
                         break;

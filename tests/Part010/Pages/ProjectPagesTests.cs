@@ -153,6 +153,27 @@ namespace calravia.Tests.Part010.Pages
             });
         }
 
+        /// <summary>A project with no router is checked without a fault; the IP dialog says the empty
+        /// value is wrong and still sets the router typed in.</summary>
+        [Fact]
+        public void AnEmptyRouterIsCheckedAndSetByTheIpDialog()
+        {
+            var said = new List<string>();
+            Ui(() => {
+                NewProject("NoRouter", 0);
+                Pick(Page("ethernet_node"), 1, 0);
+                AppHelper.PrjManager.GetXMLManager().SetEthIPRouter("");
+                AppHelper.Controller.CheckProjectValidity(null, true, true);
+                Assert.Equal(Color.Black, NodeColor("ethernet_node"));
+
+                Reply(said, DialogResult.OK);
+                Answer<IpAddressForm>(d => { SetIp(d, "192", "168", "1", "254"); d.uiButtonConfirm.PerformClick(); });
+                Press(Page("ethernet_node"), 4);
+                Assert.Equal("192.168.1.254", Conf("//setup//ethernet//lan/router"));
+            });
+            Assert.Single(said);
+        }
+
         [Theory]
         [InlineData(0, "scs_node", 1, "7", "//ip_data//devices/eu")]
         [InlineData(1, "scs_node", 2, "300", "//ip_data//devices/offset_eu")]
