@@ -15,6 +15,7 @@ using System.Xml;
 using System.Text;
 using System.IO;
 using calravia.common.Exceptions;
+using calravia.common.utils;
 using calravia.AddressBook.Resources;
 
 namespace calravia.AddressBook.DB
@@ -1786,6 +1787,9 @@ namespace calravia.AddressBook.DB
 
 		internal static bool UpdateAdminBadges(string prjAddbookDBPath, string prjAddbookDBName, string uplAddbookDBPath, string uplAddbookDBName)
 		{
+			string prjDbPath = System.IO.Path.Combine(prjAddbookDBPath, prjAddbookDBName);
+			string bckDbPath = prjDbPath + ".bck";
+			bool dbReplaced = false;
 			try
 			{
 				log4Net.Debug("Update admin badges Address Book");
@@ -1818,8 +1822,11 @@ namespace calravia.AddressBook.DB
 				tmpRetr.ClearAssTab(tmpDbManage.dataSetApp);
 
 				// The configured template database overwrites the project file, and the merged
-				// in-memory data is then written into that fresh copy.
+				// in-memory data is then written into that fresh copy; a copy of the old file is
+				// kept first and put back if the write fails.
+				System.IO.File.Copy(prjDbPath, bckDbPath, true);
 				System.IO.File.Copy(System.IO.Path.Combine(AppFolderManager.GetFolder(FolderType.appDBTplFolder), System.Configuration.ConfigurationManager.AppSettings["dbTplName"]), System.IO.Path.Combine(prjAddbookDBPath, prjAddbookDBName), true);
+				dbReplaced = true;
 				// Execution pauses half a second after the copy, before the file is reopened.
 				System.Threading.Thread.Sleep(500);
 				tmpDbManage.SetDatasetConnectionString(string.Format("data source={0}", System.IO.Path.Combine(prjAddbookDBPath, prjAddbookDBName)));
@@ -1827,10 +1834,23 @@ namespace calravia.AddressBook.DB
 				tmpDbManage.CreateImageTables();
 				tmpDbManage.AddColLocalRec();
 				tmpDbManage.WriteDB(null, null, DBType.appDB);
+				BTUtil.SafeDeleteFile(bckDbPath);
 				return true;
 			}
 			catch (Exception exc)
 			{
+				if (dbReplaced)
+				{
+					try
+					{
+						System.IO.File.Copy(bckDbPath, prjDbPath, true);
+						BTUtil.SafeDeleteFile(bckDbPath);
+					}
+					catch (Exception excRestore)
+					{
+						WriteLog(excRestore);
+					}
+				}
 				WriteLog(exc);
 				return false;
 			}
