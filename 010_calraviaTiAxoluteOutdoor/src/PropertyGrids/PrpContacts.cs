@@ -160,7 +160,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                 // Any drawing failure is logged and rethrown as error 1006, so callers see only
                 // that code.
                 GenericUtility.LogException("[PrpContacts][Populate]", ex);
-                throw new BTException(1006);
+                throw new BTException(BTExceptionConstants.PRP_CANT_BE_DRAWN);
             }
         }
         #endregion
@@ -206,7 +206,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             catch (BTException)
             {
                 // Only BTException is handled here. Other exceptions propagate to the caller.
-                GenericUtility.ManageException(new BTException(1007), "[PrpContacts][OnDisplayedValuesNeeded]");
+                GenericUtility.ManageException(new BTException(BTExceptionConstants.CannotChangePropObjValues), "[PrpContacts][OnDisplayedValuesNeeded]");
                 return;
             }
         }
@@ -269,7 +269,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             }
             catch (Exception)
             {
-                GenericUtility.ManageException(new BTException(1008), "[PrpContacts][OnPropertyChanged]");
+                GenericUtility.ManageException(new BTException(BTExceptionConstants.PRP_CANT_BE_MODIFIED), "[PrpContacts][OnPropertyChanged]");
                 // Redrawing the node restores the grid from the stored values after a failed
                 // change.
                 AppHelper.TreeManager.SelectedNode.DrawNode();
@@ -377,7 +377,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             }
             catch (Exception)
             {
-                GenericUtility.ManageException(new BTException(1008), "[PrContacts][OnPropertyButtonClicked]");
+                GenericUtility.ManageException(new BTException(BTExceptionConstants.PRP_CANT_BE_MODIFIED), "[PrContacts][OnPropertyButtonClicked]");
                 AppHelper.TreeManager.SelectedNode.DrawNode();
             }
         }

@@ -78,7 +78,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             catch (Exception ex)
             {
                 GenericUtility.LogException("[PrpEthernet][FillValues]", ex);
-                throw new BTException(1009);
+                throw new BTException(BTExceptionConstants.CannotFillNodeValues);
             }
         }
 

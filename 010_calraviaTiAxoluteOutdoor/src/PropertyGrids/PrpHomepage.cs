@@ -48,7 +48,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             catch (Exception ex)
             {
                 GenericUtility.LogException("[PrpHomepage][FillValues]", ex);
-                throw new BTException(1009);
+                throw new BTException(BTExceptionConstants.CannotFillNodeValues);
             }
         }
 

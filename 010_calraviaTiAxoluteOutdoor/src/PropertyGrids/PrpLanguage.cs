@@ -51,7 +51,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             catch (Exception ex)
             { 
                 GenericUtility.LogException("[PrpLanguage][FillValues]", ex);
-                throw new BTException(1009);
+                throw new BTException(BTExceptionConstants.CannotFillNodeValues);
             }
         }
 

@@ -77,7 +77,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             catch (Exception e)
             {
                 GenericUtility.LogException("[PrpLightPoint][FillValues]", e);
-                throw new BTException(1009);
+                throw new BTException(BTExceptionConstants.CannotFillNodeValues);
             }
         }
 
@@ -160,7 +160,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             catch (Exception e)
             {
                 GenericUtility.LogException("[PrpLightPoint][Populate]", e);
-                throw new BTException(1006);
+                throw new BTException(BTExceptionConstants.PRP_CANT_BE_DRAWN);
             }
         }
 
@@ -195,7 +195,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             }
             catch (BTException)
             {
-                GenericUtility.ManageException(new BTException(1007), "[PrpLightPoint][OnDisplayedValuesNeeded]");
+                GenericUtility.ManageException(new BTException(BTExceptionConstants.CannotChangePropObjValues), "[PrpLightPoint][OnDisplayedValuesNeeded]");
             }
         }
 
@@ -270,7 +270,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             }
             catch (Exception)
             {
-                GenericUtility.ManageException(new BTException(1008), "[PrpLightPoint][OnPropertyChanged]");
+                GenericUtility.ManageException(new BTException(BTExceptionConstants.PRP_CANT_BE_MODIFIED), "[PrpLightPoint][OnPropertyChanged]");
                 // Redraws the node so the grid returns to the stored values after a failed edit.
                 AppHelper.TreeManager.SelectedNode.DrawNode();
             }

@@ -202,7 +202,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             }
             catch (Exception)
             {
-                GenericUtility.ManageException(new BTException(1008), "[PrpMyHome][OnPropertyChanged]");
+                GenericUtility.ManageException(new BTException(BTExceptionConstants.PRP_CANT_BE_MODIFIED), "[PrpMyHome][OnPropertyChanged]");
                 // Redrawing after a failure puts the grid back in step with the stored project
                 // data.
                 AppHelper.TreeManager.SelectedNode.DrawNode();
@@ -307,7 +307,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             }
             catch (Exception)
             {
-                GenericUtility.ManageException(new BTException(1008), "[PrpMyHome][OnPropertyButtonClicked]");
+                GenericUtility.ManageException(new BTException(BTExceptionConstants.PRP_CANT_BE_MODIFIED), "[PrpMyHome][OnPropertyButtonClicked]");
                 AppHelper.TreeManager.SelectedNode.DrawNode();
             }
         }

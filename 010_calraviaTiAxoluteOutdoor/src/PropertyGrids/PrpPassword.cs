@@ -120,7 +120,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             }
             catch (Exception)
             {
-                GenericUtility.ManageException(new BTException(1008), "[PrpPassword][OnPropertyChanged]");
+                GenericUtility.ManageException(new BTException(BTExceptionConstants.PRP_CANT_BE_MODIFIED), "[PrpPassword][OnPropertyChanged]");
                 AppHelper.TreeManager.SelectedNode.DrawNode();
             }
         }

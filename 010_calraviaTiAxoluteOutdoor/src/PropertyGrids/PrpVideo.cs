@@ -57,7 +57,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             }
             catch (Exception ex) {
                 GenericUtility.LogException("[PrpVideo][FillValues]", ex);
-                throw new BTException(1009);}
+                throw new BTException(BTExceptionConstants.CannotFillNodeValues);}
         }//SetData
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             }
             catch (Exception)
             {
-                GenericUtility.ManageException(new BTException(1008), "[PrpVideo][OnPropertyChanged]");
+                GenericUtility.ManageException(new BTException(BTExceptionConstants.PRP_CANT_BE_MODIFIED), "[PrpVideo][OnPropertyChanged]");
 
                 // show back all values
                 AppHelper.TreeManager.SelectedNode.DrawNode();

@@ -67,7 +67,7 @@ namespace calravia.TiTreeViewManager.PropertyGrids
             }
             catch (Exception ex) {
                 GenericUtility.LogException("[PrpScs][FillValues]", ex);
-                throw new BTException(1009);}
+                throw new BTException(BTExceptionConstants.CannotFillNodeValues);}
         }//SetData
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace calravia.TiTreeViewManager.PropertyGrids
             catch (Exception ex)
             {
                 GenericUtility.LogException("[PrpScs][Populate]", ex);
-                throw new BTException(1006);
+                throw new BTException(BTExceptionConstants.PRP_CANT_BE_DRAWN);
             }
         }//Draw
 
@@ -266,7 +266,7 @@ namespace calravia.TiTreeViewManager.PropertyGrids
             {
                 // Any parse or write failure is reported and the node is redrawn, putting the grid
                 // back to the stored values.
-                GenericUtility.ManageException(new BTException(1008), "[PrpScs][OnPropertyChanged]");
+                GenericUtility.ManageException(new BTException(BTExceptionConstants.PRP_CANT_BE_MODIFIED), "[PrpScs][OnPropertyChanged]");
 
                 // show back all values
                 AppHelper.TreeManager.SelectedNode.DrawNode();
