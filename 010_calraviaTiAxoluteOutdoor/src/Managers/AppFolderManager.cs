@@ -180,7 +180,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
 		    catch (Exception ex)
 		    {
 			    GenericUtility.LogException("[AppFolderManager][ClearFolder]", ex);
-			    throw new BTException(2007);
+			    throw new BTException((int)ErrorCodes.clearFolderError);
 		    }
 	    }
 	    public static void ClearFolder(FolderType folder)
@@ -239,7 +239,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
 		    }
 		    catch (Exception)
 		    {
-            throw new BTException(9002);
+            throw new BTException((int)ErrorCodes.copyFolderError);
 		    }
 	    }
 

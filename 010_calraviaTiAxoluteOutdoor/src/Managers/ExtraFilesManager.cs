@@ -550,7 +550,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
             BTFileInfo fiConf = new BTFileInfo(AppFolderManager.GetFolder(FolderType.temporaryFolder), "conf.zip", AppAttributes.DefaultPwd, false);
             if (!BTUtil.ZipContainsFile(filePath, AppAttributes.DefaultPwd, "conf.xml"))
             {
-                throw new BTException(2011);
+                throw new BTException((int)ErrorCodes.confZipError);
             }
             AppController.MultiDeviceInfo[0].SetCfgFileTx(fiConf, ExtraFileRule.TxActionVal.Always_Check);
         }

@@ -522,7 +522,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
                 string appResourcesAssemblyFullPath = Path.Combine(Application.StartupPath, AppAttributes.AppResourcesDllName);
 
                 if (!File.Exists(appResourcesAssemblyFullPath)) {
-                	throw new BTException(2008);
+                	throw new BTException((int)ErrorCodes.resourcesNotFound);
 				}
 
                 Assembly embeddedAssembly = Assembly.LoadFile(appResourcesAssemblyFullPath);
@@ -572,7 +572,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
             }
             catch (Exception)
             {
-                throw new BTException(2010);
+                throw new BTException((int)ErrorCodes.resourcesLoadError);
             }
         }
     }

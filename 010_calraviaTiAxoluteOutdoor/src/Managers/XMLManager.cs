@@ -193,7 +193,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
                 // Every failure while loading is reported as BTException 2001 without the inner
                 // exception. That covers malformed XML, missing nodes, a missing creator version
                 // and non-numeric volumes.
-                throw new BTException(2001);
+                throw new BTException((int)ErrorCodes.projectLoadError);
             }
             finally 
             {

@@ -98,7 +98,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             {
                 GenericUtility.LogException("[Audio][DrawNode]", ex);
                 // The original exception is logged, and callers then receive only error code 1002.
-                throw new BTException(1002);
+                throw new BTException((int)ErrorCodes.drawNodeError);
             }
         }
 

@@ -96,7 +96,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
         GenericUtility.LogException("[Clock][DrawNode]", ex);
         // Every error is rethrown as BTException 1002, including a BTException, so its original
         // code is lost to the caller.
-        throw new BTException(1002);
+        throw new BTException((int)ErrorCodes.drawNodeError);
       }
     }
 

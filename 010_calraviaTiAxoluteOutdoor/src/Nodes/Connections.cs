@@ -103,7 +103,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
       {
         GenericUtility.LogException("[Connections][DrawNode]", ex);
         // All errors, BTException included, surface as code 1002.
-        throw new BTException(1002);
+        throw new BTException((int)ErrorCodes.drawNodeError);
       }
     }
 

@@ -96,7 +96,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
       {
         GenericUtility.LogException("[Contactss][DrawNode]", ex);
         // Any error, BTException included, is rethrown as code 1002.
-        throw new BTException(1002);
+        throw new BTException((int)ErrorCodes.drawNodeError);
       }
     }
 

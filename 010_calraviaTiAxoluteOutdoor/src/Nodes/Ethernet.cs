@@ -97,7 +97,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
         if (ex is BTException)
           throw;
         else
-          throw new BTException(1002);
+          throw new BTException((int)ErrorCodes.drawNodeError);
       }
     }
 

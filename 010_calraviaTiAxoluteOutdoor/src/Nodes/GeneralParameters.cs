@@ -100,7 +100,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
       {
         GenericUtility.LogException("[GeneralParameters][DrawNode]", ex);
         // All errors become BTException 1002.
-        throw new BTException(1002);
+        throw new BTException((int)ErrorCodes.drawNodeError);
       }
     }
 

@@ -94,7 +94,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
       {
         GenericUtility.LogException("[Homepage][DrawNode]", ex);
         // Every error is rethrown as code 1002, replacing any BTException code.
-        throw new BTException(1002);
+        throw new BTException((int)ErrorCodes.drawNodeError);
       }
     }
 

@@ -78,7 +78,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
                 GenericUtility.LogException("[languages][DrawNode]", ex);
                 // Every failure, including a BTException, reaches callers as error 1002 after the
                 // original is logged.
-                throw new BTException(1002);
+                throw new BTException((int)ErrorCodes.drawNodeError);
             }
         }
 

@@ -97,7 +97,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             catch (Exception ex)
             {
                 GenericUtility.LogException("[LightPoint][DrawNode]", ex);
-                throw new BTException(1002);
+                throw new BTException((int)ErrorCodes.drawNodeError);
             }
         }
 

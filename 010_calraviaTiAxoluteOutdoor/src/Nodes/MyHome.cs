@@ -66,7 +66,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             {
                 GenericUtility.LogException("[MyHome][DrawNode]", ex);
                 // Callers see only error 1002; the cause is in the log.
-                throw new BTException(1002);
+                throw new BTException((int)ErrorCodes.drawNodeError);
             }
         }
 

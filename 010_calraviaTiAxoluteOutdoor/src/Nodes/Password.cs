@@ -70,7 +70,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             {
                 GenericUtility.LogException("[Password][DrawNode]", ex);
                 // All exceptions are logged and replaced by error 1002.
-                throw new BTException(1002);
+                throw new BTException((int)ErrorCodes.drawNodeError);
             }
         }
 

@@ -75,7 +75,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
                 // become error 1002.
                 if (ex is BTException) throw;
 
-                throw new BTException(1002);
+                throw new BTException((int)ErrorCodes.drawNodeError);
             }
         }
 

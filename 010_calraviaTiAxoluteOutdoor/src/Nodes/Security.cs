@@ -71,7 +71,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             {
                 GenericUtility.LogException("[Security][DrawNode]", ex);
                 // Any error is logged and surfaced as error 1002.
-                throw new BTException(1002);
+                throw new BTException((int)ErrorCodes.drawNodeError);
             }
         }
 

@@ -73,7 +73,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             {
                 GenericUtility.LogException("[Settings][DrawNode]", ex);
                 // Errors reach callers as error 1002, with the cause logged.
-                throw new BTException(1002);
+                throw new BTException((int)ErrorCodes.drawNodeError);
             }
         }
 

@@ -67,7 +67,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             {
                 GenericUtility.LogException("[Setup][DrawNode]", ex);
                 // All exceptions become error 1002 after logging.
-                throw new BTException(1002);
+                throw new BTException((int)ErrorCodes.drawNodeError);
             }
         }
 
