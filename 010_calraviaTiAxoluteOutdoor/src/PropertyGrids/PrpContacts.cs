@@ -362,9 +362,9 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                         // otherwise the window opens with its default count.
                         if (AppController.IsAppDBPresent())
                         {
-                            bool hasErrors = false;
-                            List<AptImg> listImgs = AddressBookLauncher.GetAllImages(AppFolderManager.GetFolder(FolderType.appDB), "pemono.db", out hasErrors);
-                            if (hasErrors)
+                            bool readOk = false;
+                            List<AptImg> listImgs = AddressBookLauncher.GetAllImages(AppFolderManager.GetFolder(FolderType.appDB), "pemono.db", out readOk);
+                            if (readOk)
                             {
                                 viewWnd.CurrentImagesNumber = listImgs.Count;
                             }
@@ -447,11 +447,11 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                     powEnum = base.FindProperty((int)Properties.addressBook);
                     powItem = powEnum.Property;
 
-                    bool hasErrors = false;
+                    bool readOk = false;
                     List<string> localMsgs = AddressBookLauncher.GetAllLocalMsg(AppFolderManager.GetFolder(FolderType.appDB),
                         "pemono.db", 
-                        out hasErrors);
-                    if (hasErrors)
+                        out readOk);
+                    if (readOk)
                     {
                         // Character checks are skipped when no localization patterns are loaded,
                         // so no warning is added in that case.
