@@ -27,7 +27,7 @@ namespace calravia.Tests
 
         private static string SamplePackage([CallerFilePath] string here = null)
         {
-            return Path.Combine(Path.GetDirectoryName(here), "..", "..", "003_calraviacommonBTLocalizerService", "packages", "gl01");
+            return Path.Combine(Path.GetDirectoryName(here), "..", "..", "calravia.common.BTLocalizerService", "packages", "gl01");
         }
     }
 }
