@@ -805,8 +805,7 @@ namespace calravia.AddressBook
                                 tmpGrid.RetrieveStructure(false);
                                 DefaultFormatGrid_Grid(tmpGrid);
                                 tmpGrid.RootTable.Groups.Clear();
-                                GridEXColumn tmpBlockCol = new GridEXColumn();
-                                tmpBlockCol = tmpGrid.RootTable.Columns["ANA_APT_Block_"];
+                                GridEXColumn tmpBlockCol = tmpGrid.RootTable.Columns["ANA_APT_Block_"];
                                 GridEXGroup tmpBlockGroup = new GridEXGroup(tmpBlockCol, Janus.Windows.GridEX.SortOrder.Ascending);
                                 tmpGrid.RootTable.Groups.Add(tmpBlockGroup);
                                 tmpGrid.RootTable.Columns["ANA_APT_Block_"].Visible = false;
@@ -860,8 +859,7 @@ namespace calravia.AddressBook
                                 DefaultFormatGrid_Grid(tmpGrid);
                                 tmpGrid.RootTable.Groups.Clear();
                                
-                                GridEXColumn tmpColSurFirstLetter = new GridEXColumn();
-                                tmpColSurFirstLetter = tmpGrid.RootTable.Columns[DBUtility.surFirstLetterCol];
+                                GridEXColumn tmpColSurFirstLetter = tmpGrid.RootTable.Columns[DBUtility.surFirstLetterCol];
                                 tmpColSurFirstLetter.Caption = LangRes.db_SurnameFirstLetterCol;
                                 GridEXGroup tmpColSSurnameGroup = new GridEXGroup(tmpColSurFirstLetter,
                                                               Janus.Windows.GridEX.SortOrder.Ascending);
@@ -1885,7 +1883,7 @@ namespace calravia.AddressBook
             int iCurrAddr = -1;
             // An empty or null address, or one that does not parse, becomes -1, which is never
             // over the limit.
-            if ((currAddr != "") && (currAddr != (string)null))
+            if ((currAddr != "") && (currAddr != null))
             {
                 try
                 {
@@ -2198,7 +2196,7 @@ namespace calravia.AddressBook
                         tmpImgDr["DESCRI"] = nomeFile;
                         dbutility.dataSetApp.ANA_IMG.Rows.Add(tmpImgDr);
                     }
-                    else if (nomeFile == (string)null)
+                    else if (nomeFile == null)
                     {
                         foreach (DataRow tmpDr in tmpDrs)
                         {
@@ -2208,7 +2206,7 @@ namespace calravia.AddressBook
                     dbutility.dataSetApp.ANA_IMG.AcceptChanges();
 
                     // A null file name means the image was taken away, so no new link is added.
-                    if (nomeFile != (string)null)
+                    if (nomeFile != null)
                     {
                         tmpImgDr = dbutility.dataSetApp.LOCAL_ASS_APT_IMG.NewRow();
                         tmpImgDr["ID_APT"] = idCurrAptImgMod;
