@@ -128,11 +128,10 @@ namespace calravia.AddressBook
         public static void InitLanguage(string lang)
         {
             //non uso il default (italiano) dato che potrei dover ricevere lingue a caso.
-            string l = lang;
             // The three-letter code is turned into a five-letter culture name; a name CultureInfo
             // does not recognise throws here.
-            l = BTUtil.ShortToFullLangCode(lang); //converto il nome della cultura di 3 lettere in 5 lettere
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(l);
+            string fullLangCode = BTUtil.ShortToFullLangCode(lang); //converto il nome della cultura di 3 lettere in 5 lettere
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(fullLangCode);
         }
 
 

@@ -131,9 +131,8 @@ namespace calravia.AddressBook
 
             //prendo il messaggio per la sostituzione (se ho un parametro anagrafico)
             //formatto il testo
-            string msgAsk = "";
             //---------------------------------
-            msgAsk = string.Format(LangRes.msgBox_replaceBadge, this.newGuid, this.oldTypeDescr, this.oldSurname, this.oldName,
+            string msgAsk = string.Format(LangRes.msgBox_replaceBadge, this.newGuid, this.oldTypeDescr, this.oldSurname, this.oldName,
                                                 this.newGuid, this.newTypeDescr, this.newSurname, this.newName);
             //---------------------------------
             //Creo e avvio un form con una domanda e 3 pulsanti: sì no, sì a tutti

@@ -184,10 +184,10 @@ namespace calravia.AddressBook
         {
             private DataColumn columnID_MEMBER_TYPE;
             private DataColumn columnDESCRI;
-            private ANA_MEMBER_TYPERowChangeEventHandler aq;
-            private ANA_MEMBER_TYPERowChangeEventHandler ar;
-            private ANA_MEMBER_TYPERowChangeEventHandler at;
-            private ANA_MEMBER_TYPERowChangeEventHandler au;
+            private ANA_MEMBER_TYPERowChangeEventHandler ANA_MEMBER_TYPERowChangingEvent;
+            private ANA_MEMBER_TYPERowChangeEventHandler ANA_MEMBER_TYPERowChangedEvent;
+            private ANA_MEMBER_TYPERowChangeEventHandler ANA_MEMBER_TYPERowDeletingEvent;
+            private ANA_MEMBER_TYPERowChangeEventHandler ANA_MEMBER_TYPERowDeletedEvent;
 
             public ANA_MEMBER_TYPEDataTable()
             {

@@ -8,12 +8,12 @@ namespace calravia.AddressBook {
                 [global::System.Diagnostics.DebuggerNonUserCode()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.aq = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Combine(this.aq, value)));
+                    this.ANA_MEMBER_TYPERowChangingEvent = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Combine(this.ANA_MEMBER_TYPERowChangingEvent, value)));
                 }
                 [global::System.Diagnostics.DebuggerNonUserCode()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.aq = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Remove(this.aq, value)));
+                    this.ANA_MEMBER_TYPERowChangingEvent = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Remove(this.ANA_MEMBER_TYPERowChangingEvent, value)));
                 }
             }
             
@@ -21,12 +21,12 @@ namespace calravia.AddressBook {
                 [global::System.Diagnostics.DebuggerNonUserCode()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.ar = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Combine(this.ar, value)));
+                    this.ANA_MEMBER_TYPERowChangedEvent = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Combine(this.ANA_MEMBER_TYPERowChangedEvent, value)));
                 }
                 [global::System.Diagnostics.DebuggerNonUserCode()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.ar = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Remove(this.ar, value)));
+                    this.ANA_MEMBER_TYPERowChangedEvent = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Remove(this.ANA_MEMBER_TYPERowChangedEvent, value)));
                 }
             }
             
@@ -34,12 +34,12 @@ namespace calravia.AddressBook {
                 [global::System.Diagnostics.DebuggerNonUserCode()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.at = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Combine(this.at, value)));
+                    this.ANA_MEMBER_TYPERowDeletingEvent = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Combine(this.ANA_MEMBER_TYPERowDeletingEvent, value)));
                 }
                 [global::System.Diagnostics.DebuggerNonUserCode()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.at = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Remove(this.at, value)));
+                    this.ANA_MEMBER_TYPERowDeletingEvent = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Remove(this.ANA_MEMBER_TYPERowDeletingEvent, value)));
                 }
             }
             
@@ -47,12 +47,12 @@ namespace calravia.AddressBook {
                 [global::System.Diagnostics.DebuggerNonUserCode()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.au = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Combine(this.au, value)));
+                    this.ANA_MEMBER_TYPERowDeletedEvent = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Combine(this.ANA_MEMBER_TYPERowDeletedEvent, value)));
                 }
                 [global::System.Diagnostics.DebuggerNonUserCode()]
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.au = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Remove(this.au, value)));
+                    this.ANA_MEMBER_TYPERowDeletedEvent = ((ANA_MEMBER_TYPERowChangeEventHandler)(global::System.Delegate.Remove(this.ANA_MEMBER_TYPERowDeletedEvent, value)));
                 }
             }
 
@@ -151,32 +151,32 @@ namespace calravia.AddressBook {
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.ar != null)) {
-                    this.ar(this, new ANA_MEMBER_TYPERowChangeEvent(((ANA_MEMBER_TYPERow)(e.Row)), e.Action));
+                if ((this.ANA_MEMBER_TYPERowChangedEvent != null)) {
+                    this.ANA_MEMBER_TYPERowChangedEvent(this, new ANA_MEMBER_TYPERowChangeEvent(((ANA_MEMBER_TYPERow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.aq != null)) {
-                    this.aq(this, new ANA_MEMBER_TYPERowChangeEvent(((ANA_MEMBER_TYPERow)(e.Row)), e.Action));
+                if ((this.ANA_MEMBER_TYPERowChangingEvent != null)) {
+                    this.ANA_MEMBER_TYPERowChangingEvent(this, new ANA_MEMBER_TYPERowChangeEvent(((ANA_MEMBER_TYPERow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.au != null)) {
-                    this.au(this, new ANA_MEMBER_TYPERowChangeEvent(((ANA_MEMBER_TYPERow)(e.Row)), e.Action));
+                if ((this.ANA_MEMBER_TYPERowDeletedEvent != null)) {
+                    this.ANA_MEMBER_TYPERowDeletedEvent(this, new ANA_MEMBER_TYPERowChangeEvent(((ANA_MEMBER_TYPERow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.at != null)) {
-                    this.at(this, new ANA_MEMBER_TYPERowChangeEvent(((ANA_MEMBER_TYPERow)(e.Row)), e.Action));
+                if ((this.ANA_MEMBER_TYPERowDeletingEvent != null)) {
+                    this.ANA_MEMBER_TYPERowDeletingEvent(this, new ANA_MEMBER_TYPERowChangeEvent(((ANA_MEMBER_TYPERow)(e.Row)), e.Action));
                 }
             }
 

@@ -50,7 +50,7 @@ namespace calravia.AddressBook
 
             if (GenericUtility.ThemeParser != null)
             {
-                GenericUtility.ThemeParser.ApplyTheme((Form)this);
+                GenericUtility.ThemeParser.ApplyTheme(this);
             }
         }
 

@@ -280,9 +280,9 @@ namespace calravia.AddressBook
                     {
                         MergeForm tmpMerg = new MergeForm(dbutility, this);
                         tmpMerg.ShowDialog(this);
-                        // A choice of zero or doNothing leaves the project database as it is, but
-                        // the upload is still removed below.
-                        if (mergeChoice != 0 && mergeChoice != MergeOptions.doNothing)
+                        // A choice of useAppDb or doNothing leaves the project database as it is,
+                        // but the upload is still removed below.
+                        if (mergeChoice != MergeOptions.useAppDb && mergeChoice != MergeOptions.doNothing)
                         {
                             if (MergeChoice == MergeOptions.useUploadDb)
                             {
@@ -398,8 +398,7 @@ namespace calravia.AddressBook
 
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            WorkerTask currTask = WorkerTask.undefined;
-            currTask = ((ParToBckWorkerProc)e.Argument).BckTask;
+            WorkerTask currTask = ((ParToBckWorkerProc)e.Argument).BckTask;
             BackgroundWorker worker = sender as BackgroundWorker;
             
             switch (currTask)
@@ -1489,7 +1488,7 @@ namespace calravia.AddressBook
             }
         }
 
-        private void ManageChangeViewCommand(string key, bool onlyImported)
+        private void ManageChangeViewCommand(string key, bool onlyLoaded)
         {
             switch (key)
             {
@@ -1503,7 +1502,7 @@ namespace calravia.AddressBook
                     this.uiCommandBarMainMenu.Commands["view"].Commands["setView3"].IsChecked = false;
                     this.uiCommandBarMainMenu.Commands["view"].Commands["setView4"].IsChecked = false;
                     SetView(View.sysAddress);
-                    ChangeView(onlyImported);
+                    ChangeView(onlyLoaded);
                     break;
                 case "setView2":
                     this.uiCommandBarViewManager.Commands["setView1"].IsChecked = false;
@@ -1515,7 +1514,7 @@ namespace calravia.AddressBook
                     this.uiCommandBarMainMenu.Commands["view"].Commands["setView3"].IsChecked = false;
                     this.uiCommandBarMainMenu.Commands["view"].Commands["setView4"].IsChecked = false;
                     SetView(View.block);
-                    ChangeView(onlyImported);
+                    ChangeView(onlyLoaded);
                     break;
                 case "setView3":
                     this.uiCommandBarViewManager.Commands["setView1"].IsChecked = false;
@@ -1527,7 +1526,7 @@ namespace calravia.AddressBook
                     this.uiCommandBarMainMenu.Commands["view"].Commands["setView3"].IsChecked = true;
                     this.uiCommandBarMainMenu.Commands["view"].Commands["setView4"].IsChecked = false;
                     SetView(View.alphabetic);
-                    ChangeView(onlyImported);
+                    ChangeView(onlyLoaded);
                     break;
                 case "setView4":
                     this.uiCommandBarViewManager.Commands["setView1"].IsChecked = false;
@@ -1539,7 +1538,7 @@ namespace calravia.AddressBook
                     this.uiCommandBarMainMenu.Commands["view"].Commands["setView3"].IsChecked = false;
                     this.uiCommandBarMainMenu.Commands["view"].Commands["setView4"].IsChecked = true;
                     SetView(View.card);
-                    ChangeView(onlyImported);
+                    ChangeView(onlyLoaded);
                     break;
             }
             this.uiCommandBarViewManager.Refresh();

@@ -144,7 +144,7 @@ namespace calravia.AddressBook
             this.Name = "MergeForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Merge - CalraVia AddressBook Manager";
-            this.Load += new System.EventHandler(this.ImgForm_Load);
+            this.Load += new System.EventHandler(this.MergeForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.officeFormAdorner1)).EndInit();
             this.tableLayoutPanel1.ResumeLayout(false);
             this.panelTop.ResumeLayout(false);

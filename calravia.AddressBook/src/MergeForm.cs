@@ -37,7 +37,7 @@ namespace calravia.AddressBook
             this.Tag = "standardForm/mainOffice2007Form";
         }
 
-        private void ImgForm_Load(object sender, EventArgs e)
+        private void MergeForm_Load(object sender, EventArgs e)
         {
             
         }

@@ -378,10 +378,6 @@ namespace calravia.AddressBook.DB
 			try
 			{
 				tmpSource = new System.Data.DataTable();
-				tmpSource = new System.Data.DataTable();
-				tmpDest = null;
-
-				tmpSource = new System.Data.DataTable();
 				ReadSchemaSafe(tmpSource, System.IO.Path.Combine(importPath,"ANA_APT.XSD"));
 				ReadXmlSafe(tmpSource, System.IO.Path.Combine(importPath, "ANA_APT.XML"));
 				tmpDest = dataSetTpl.ANA_APT;
@@ -1673,7 +1669,6 @@ namespace calravia.AddressBook.DB
 
 				AptImg curAptImg;
 				DataRow[] foundIms;
-				byte[] tmpImgArr;
 
 				foreach (DataRow rowAss in tmpAssTable.Rows)
 				{
@@ -1686,8 +1681,7 @@ namespace calravia.AddressBook.DB
 					foundIms = tmpImgTable.Select("ID_IMG='" + curAptImg.ImgGuid + "'");
 					if (foundIms != null && foundIms.Length == 1)
 					{
-						tmpImgArr = (byte[])foundIms[0][DBUtility.col_IMG_BINARY_CONTENT]; ;
-						curAptImg.ImgContent = tmpImgArr;
+						curAptImg.ImgContent = (byte[])foundIms[0][DBUtility.col_IMG_BINARY_CONTENT];
 						curAptImg.ImgName = (string)foundIms[0][DBUtility.col_IMG_NAME];
 						tmpList.Add(curAptImg);
 					}

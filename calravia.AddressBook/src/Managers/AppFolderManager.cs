@@ -58,12 +58,11 @@ namespace calravia.AddressBook.Managers
             foldersDB.Add(folder.FolderType, folder);
         }
 
-        public static string GetFolder(FolderType folder)
+        public static string GetFolder(FolderType folderType)
         {
             // Throws KeyNotFoundException when the type was never set, so SetFolder must run
             // first.
-            Folder fo = foldersDB[folder];
-            return fo.Path;
+            return foldersDB[folderType].Path;
         }
     }
 }
