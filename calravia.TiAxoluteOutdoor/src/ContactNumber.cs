@@ -77,11 +77,11 @@ namespace calravia.TiAxoluteOutdoor
 
         private void uiButtonConfirm_Click(object sender, EventArgs e)
         {
-            int?imagesNumber = GetImagesNumber();
+            int?sizeCode = GetSizeCode();
 
             // A null result means the chosen size cannot hold the project's images, so the dialog
             // stays open and nothing is written.
-            if (imagesNumber == null)
+            if (sizeCode == null)
             {
                 MessageBox.Show(RM.GetString("unableToChangeProjectSettings"), RM.GetString("error"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -89,7 +89,7 @@ namespace calravia.TiAxoluteOutdoor
             }
 
             // Stores the size code (1, 2 or 3) as a string, not a contact or image count.
-            AppHelper.PrjManager.GetXMLManager().SetMaxContacts(imagesNumber.ToString());
+            AppHelper.PrjManager.GetXMLManager().SetMaxContacts(sizeCode.ToString());
 
             Close();
         }
@@ -100,7 +100,7 @@ namespace calravia.TiAxoluteOutdoor
         }
 
         //restituisce il nuovo valore numero massimo di contatti scelto dal cliente
-        private int?GetImagesNumber()
+        private int?GetSizeCode()
         {
             // Stays 0 only if no radio button is checked, and the lookup below then finds no entry
             // for 0.

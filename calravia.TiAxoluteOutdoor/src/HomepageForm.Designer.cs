@@ -214,7 +214,7 @@ namespace calravia.TiAxoluteOutdoor
             this.uiButtonCancel.TabIndex = 0;
             this.uiButtonCancel.Text = "$Annula";
             this.uiButtonCancel.VisualStyle = Janus.Windows.UI.VisualStyle.Office2010;
-            this.uiButtonCancel.Click += new System.EventHandler(this.uiButton1_Click);
+            this.uiButtonCancel.Click += new System.EventHandler(this.uiButtonCancel_Click);
             // 
             // uiButtonConfirm
             // 
@@ -228,7 +228,7 @@ namespace calravia.TiAxoluteOutdoor
             this.uiButtonConfirm.TabIndex = 1;
             this.uiButtonConfirm.Text = "$Conferm";
             this.uiButtonConfirm.VisualStyle = Janus.Windows.UI.VisualStyle.Office2010;
-            this.uiButtonConfirm.Click += new System.EventHandler(this.uiButton2_Click);
+            this.uiButtonConfirm.Click += new System.EventHandler(this.uiButtonConfirm_Click);
             // 
             // tableLayoutPanel1
             // 

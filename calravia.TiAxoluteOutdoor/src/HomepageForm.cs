@@ -642,15 +642,14 @@ namespace calravia.TiAxoluteOutdoor
         {
             foreach (float theDimension in allowedDimensions)
             {
-                float fSize = theDimension;
-                Font Fontb = HpUtility.GetScaledFont(HpUtility.GetFont(currentFont, fSize), fontScale);
+                Font candidate = HpUtility.GetScaledFont(HpUtility.GetFont(currentFont, theDimension), fontScale);
 
-                int testWidth = Convert.ToInt32(g.MeasureString(currentText, Fontb).Width);
+                int testWidth = Convert.ToInt32(g.MeasureString(currentText, candidate).Width);
                 int controlWidth = Convert.ToInt32(controlToFit.Width*controlScale);
                 // An 11-pixel margin is kept. For a 120-pixel label at scale 1, the text must
                 // measure 108 pixels or less.
                 if (testWidth + /*compensazione*/ 11 < controlWidth)
-                    return Fontb;
+                    return candidate;
             }
             return null;
         }
@@ -893,7 +892,7 @@ namespace calravia.TiAxoluteOutdoor
         /// <summary>
         /// Confirm: removing the backup makes a reset image permanent.
         /// </summary>
-        private void uiButton2_Click(object sender, EventArgs e)
+        private void uiButtonConfirm_Click(object sender, EventArgs e)
         {
             try
             {
@@ -908,7 +907,7 @@ namespace calravia.TiAxoluteOutdoor
             }
             catch (BTException ex)
             {
-                GenericUtility.ManageException(ex, "[HomepageForm][uiButton2_Click]");
+                GenericUtility.ManageException(ex, "[HomepageForm][uiButtonConfirm_Click]");
             }
         }
 
@@ -916,7 +915,7 @@ namespace calravia.TiAxoluteOutdoor
         /// Cancel: CloseWindow disposes the loaded image first, so the backup can be copied back
         /// over currentImgPath.
         /// </summary>
-        private void uiButton1_Click(object sender, EventArgs e)
+        private void uiButtonCancel_Click(object sender, EventArgs e)
         {
             Cancel = true;
             CloseWindow();

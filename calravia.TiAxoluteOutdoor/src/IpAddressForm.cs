@@ -171,7 +171,7 @@ namespace calravia.TiAxoluteOutdoor
             uiButtonConfirm.Enabled = CheckIP();
         }
 
-        private void ipText1_TextChanged(object sender, EventArgs e)
+        private void ipText_TextChanged(object sender, EventArgs e)
         {
             uiButtonConfirm.Enabled = CheckIP();
         }
@@ -349,7 +349,7 @@ namespace calravia.TiAxoluteOutdoor
             ipText4.TabIndex = 3;
             ipText4.Text = "0 ";
             ipText4.TextAlignment = (Janus.Windows.GridEX.TextAlignment)1;
-            ipText4.TextChanged += new EventHandler(ipText1_TextChanged);
+            ipText4.TextChanged += new EventHandler(ipText_TextChanged);
             ipText4.Click += new EventHandler(ipText_Click);
             // 
             // ipText3
@@ -362,7 +362,7 @@ namespace calravia.TiAxoluteOutdoor
             ipText3.TabIndex = 2;
             ipText3.Text = "0 ";
             ipText3.TextAlignment = (Janus.Windows.GridEX.TextAlignment)1;
-            ipText3.TextChanged += new EventHandler(ipText1_TextChanged);
+            ipText3.TextChanged += new EventHandler(ipText_TextChanged);
             ipText3.Click += new EventHandler(ipText_Click);
             // 
             // ipText2
@@ -375,7 +375,7 @@ namespace calravia.TiAxoluteOutdoor
             ipText2.TabIndex = 1;
             ipText2.Text = "0 ";
             ipText2.TextAlignment = (Janus.Windows.GridEX.TextAlignment)1;
-            ipText2.TextChanged += new EventHandler(ipText1_TextChanged);
+            ipText2.TextChanged += new EventHandler(ipText_TextChanged);
             ipText2.Click += new EventHandler(ipText_Click);
             // 
             // ipText1
@@ -388,7 +388,7 @@ namespace calravia.TiAxoluteOutdoor
             ipText1.TabIndex = 0;
             ipText1.Text = "0 ";
             ipText1.TextAlignment = (Janus.Windows.GridEX.TextAlignment)1;
-            ipText1.TextChanged += new EventHandler(ipText1_TextChanged);
+            ipText1.TextChanged += new EventHandler(ipText_TextChanged);
             ipText1.Click += new EventHandler(ipText_Click);
             // 
             // labelIPAddress

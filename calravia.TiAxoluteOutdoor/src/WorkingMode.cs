@@ -102,7 +102,7 @@ namespace calravia.TiAxoluteOutdoor
     /// <summary>
     /// Moves the group box from its designer position (12, 2) to (12, 12) once the form loads.
     /// </summary>
-    private void EditContacts_Load(object sender, EventArgs e)
+    private void WorkingMode_Load(object sender, EventArgs e)
     {
       uiGroupBox1.Location = new System.Drawing.Point(12, 12);
     }
@@ -121,7 +121,7 @@ namespace calravia.TiAxoluteOutdoor
     /// Only fires because KeyPreview is on. Enter (char 13) confirms exactly like the Confirm
     /// button, but only while that button is enabled.
     /// </summary>
-    private void EditContacts_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+    private void WorkingMode_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
     {
       if ((e.KeyChar == 13) && (uiButtonEnd.Enabled == true))
         uiButtonEnd_Click(uiButtonEnd, null);
@@ -344,8 +344,8 @@ namespace calravia.TiAxoluteOutdoor
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Tag = "standardForm/mainOffice2007Form";
       this.Text = "$EditContacts";
-      this.Load += new System.EventHandler(this.EditContacts_Load);
-      this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.EditContacts_KeyPress);
+      this.Load += new System.EventHandler(this.WorkingMode_Load);
+      this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.WorkingMode_KeyPress);
       this.tableLayoutPanelCtrl.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)(this.uiGroupBox1)).EndInit();
       this.uiGroupBox1.ResumeLayout(false);

@@ -64,7 +64,7 @@ namespace calravia.TiAxoluteOutdoor.Managers {
         /// Shared static field that receives the out result of RunProtocolOperation for download,
         /// firmware update and device info.
         /// </summary>
-        private static bool _operationCompletedOk = false;
+        private static bool _operationCancelled = false;
 
         public List<String> LocalizatorRegExps {
             get { return _localizatorRegExps; }
@@ -624,8 +624,8 @@ namespace calravia.TiAxoluteOutdoor.Managers {
         /// </summary>
         internal void FillTreeIcons(string key, Icon image) {
             try {
-                Image aa = (MainForm as MainForm).imageListTree.Images[key];
-                if (aa == null) {
+                Image existingIcon = (MainForm as MainForm).imageListTree.Images[key];
+                if (existingIcon == null) {
                     (MainForm as MainForm).imageListTree.Images.Add(key, image);
                 }
             } catch (Exception exc) {
@@ -822,7 +822,7 @@ namespace calravia.TiAxoluteOutdoor.Managers {
                     return;
             }
 
-            RunProtocolOperation(OperationType.UPDATE_FIRMWARE, out _operationCompletedOk);
+            RunProtocolOperation(OperationType.UPDATE_FIRMWARE, out _operationCancelled);
         }
         /// <summary>
         /// Also stops when the user chose to discard changes.
@@ -871,11 +871,11 @@ namespace calravia.TiAxoluteOutdoor.Managers {
                 return;
             }
 
-            RunProtocolOperation(OperationType.DOWNLOAD, out _operationCompletedOk);
+            RunProtocolOperation(OperationType.DOWNLOAD, out _operationCancelled);
         }
 
         internal void RequestDeviceInfoAction() {
-            RunProtocolOperation(OperationType.DEVICE_INFO, out _operationCompletedOk);
+            RunProtocolOperation(OperationType.DEVICE_INFO, out _operationCancelled);
         }
 
         #endregion

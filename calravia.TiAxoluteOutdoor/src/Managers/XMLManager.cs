@@ -248,11 +248,11 @@ namespace calravia.TiAxoluteOutdoor.Managers
         }
 
         //Sw Name -------------
-        public void SetSwName(string strVer)
+        public void SetSwName(string strName)
         {
             try {           
                 XmlNode rootNode = _xmlDoc.SelectSingleNode("//creator_sw");
-                rootNode.SelectSingleNode("name").InnerText = strVer;
+                rootNode.SelectSingleNode("name").InnerText = strName;
 
                 if (!disableEvents && !disableEvents)
                     XMLChanged();

@@ -39,9 +39,9 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             
             // The icon is handed to the shared tree icon list and to this node's own list, which
             // is passed to the grid.
-            ResourceManager SmallIcon = new ResourceManager("calravia.TiAxoluteOutdoor.TreeViewIcons", System.Reflection.Assembly.GetExecutingAssembly());
-            AppHelper.Controller.FillTreeIcons(_imageKey, (System.Drawing.Icon)SmallIcon.GetObject(_imageKey));
-            _imageList.Images.Add(_imageKey, (System.Drawing.Icon)SmallIcon.GetObject(_imageKey));
+            ResourceManager rm = new ResourceManager("calravia.TiAxoluteOutdoor.TreeViewIcons", System.Reflection.Assembly.GetExecutingAssembly());
+            AppHelper.Controller.FillTreeIcons(_imageKey, (System.Drawing.Icon)rm.GetObject(_imageKey));
+            _imageList.Images.Add(_imageKey, (System.Drawing.Icon)rm.GetObject(_imageKey));
 
         }
 

@@ -32,10 +32,10 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             _nodeAtt.Label = AppHelper.PrjManager.GetXMLManager().GetName();
             _nodeAtt.ImageKey = _imageKey;
 
-            System.Resources.ResourceManager SmallIcon = new System.Resources.ResourceManager("calravia.TiAxoluteOutdoor.TreeViewIcons", System.Reflection.Assembly.GetExecutingAssembly());
+            System.Resources.ResourceManager rm = new System.Resources.ResourceManager("calravia.TiAxoluteOutdoor.TreeViewIcons", System.Reflection.Assembly.GetExecutingAssembly());
             // The same icon goes to the shared tree icons and to the list passed to the grid.
-            AppHelper.Controller.FillTreeIcons(_imageKey, (System.Drawing.Icon)SmallIcon.GetObject(_imageKey));
-            _imageList.Images.Add(_imageKey, (System.Drawing.Icon)SmallIcon.GetObject(_imageKey));
+            AppHelper.Controller.FillTreeIcons(_imageKey, (System.Drawing.Icon)rm.GetObject(_imageKey));
+            _imageList.Images.Add(_imageKey, (System.Drawing.Icon)rm.GetObject(_imageKey));
         }
 
         public override void BuildNode()

@@ -32,11 +32,11 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             _nodeAtt.Label = GenericUtility.RM.GetString(_imageKey, new string[0]);
             _nodeAtt.ImageKey = _imageKey;
 
-            ResourceManager SmallIcon = new ResourceManager("calravia.TiAxoluteOutdoor.TreeViewIcons", System.Reflection.Assembly.GetExecutingAssembly());
+            ResourceManager rm = new ResourceManager("calravia.TiAxoluteOutdoor.TreeViewIcons", System.Reflection.Assembly.GetExecutingAssembly());
             // The icon is stored under "scs" in the tree list, so lookups by ImageKey find it even
             // though the resource name differs.
-            AppHelper.Controller.FillTreeIcons(_imageKey, (System.Drawing.Icon)SmallIcon.GetObject("subconnections"));
-            _imageList.Images.Add(_imageKey, (System.Drawing.Icon)SmallIcon.GetObject("subconnections"));
+            AppHelper.Controller.FillTreeIcons(_imageKey, (System.Drawing.Icon)rm.GetObject("subconnections"));
+            _imageList.Images.Add(_imageKey, (System.Drawing.Icon)rm.GetObject("subconnections"));
         }
 
         public override void BuildNode()

@@ -33,10 +33,10 @@ namespace calravia.TiAxoluteOutdoor.Nodes
                         (_imageKey, new string[0]);
             _nodeAtt.ImageKey = _imageKey;
 
-            ResourceManager SmallIcon = new ResourceManager("calravia.TiAxoluteOutdoor.TreeViewIcons", System.Reflection.Assembly.GetExecutingAssembly());
+            ResourceManager rm = new ResourceManager("calravia.TiAxoluteOutdoor.TreeViewIcons", System.Reflection.Assembly.GetExecutingAssembly());
             // Registers the icon for the tree and for the grid's image list.
-            AppHelper.Controller.FillTreeIcons(_imageKey, (System.Drawing.Icon)SmallIcon.GetObject(_imageKey));
-            _imageList.Images.Add(_imageKey, (System.Drawing.Icon)SmallIcon.GetObject(_imageKey));
+            AppHelper.Controller.FillTreeIcons(_imageKey, (System.Drawing.Icon)rm.GetObject(_imageKey));
+            _imageList.Images.Add(_imageKey, (System.Drawing.Icon)rm.GetObject(_imageKey));
 
         }
 

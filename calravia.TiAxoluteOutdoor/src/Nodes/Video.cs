@@ -32,10 +32,10 @@ namespace calravia.TiAxoluteOutdoor.Nodes
             _nodeAtt.Label = GenericUtility.RM.GetString(_imageKey, new string[0]);
             _nodeAtt.ImageKey = _imageKey;
 
-            ResourceManager SmallIcon = new ResourceManager("calravia.TiAxoluteOutdoor.TreeViewIcons", System.Reflection.Assembly.GetExecutingAssembly());
-            AppHelper.Controller.FillTreeIcons(_imageKey, (System.Drawing.Icon)SmallIcon.GetObject(_imageKey));
+            ResourceManager rm = new ResourceManager("calravia.TiAxoluteOutdoor.TreeViewIcons", System.Reflection.Assembly.GetExecutingAssembly());
+            AppHelper.Controller.FillTreeIcons(_imageKey, (System.Drawing.Icon)rm.GetObject(_imageKey));
             // The icon goes to the shared tree list and to the list passed to PrpVideo.
-            _imageList.Images.Add(_imageKey, (System.Drawing.Icon)SmallIcon.GetObject(_imageKey));
+            _imageList.Images.Add(_imageKey, (System.Drawing.Icon)rm.GetObject(_imageKey));
 
         }
 

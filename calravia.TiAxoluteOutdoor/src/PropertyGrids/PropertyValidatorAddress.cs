@@ -76,8 +76,8 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             if (value == null)
                 return true;
 
-            string valuee = string.Empty;
-            string valueu = string.Empty;
+            string lowerText = string.Empty;
+            string upperText = string.Empty;
             String s = value as String;
             // A non-string value makes s null here and Trim throws, so only string values are
             // expected.
@@ -104,19 +104,19 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                     return true;
 
                 case AddressBound.Lower:
-                    valuee = s;
-                    valueu = SecondPropEnum.Property.Value.DisplayString.Trim();
+                    lowerText = s;
+                    upperText = SecondPropEnum.Property.Value.DisplayString.Trim();
                     break;
 
                 case AddressBound.Upper:
-                    valuee = SecondPropEnum.Property.Value.DisplayString.Trim();
-                    valueu = s;
+                    lowerText = SecondPropEnum.Property.Value.DisplayString.Trim();
+                    upperText = s;
                     break;
             }
             // Both ends must be in range before the interval order is checked, so the range-format
             // message takes precedence.
-            if (!FormalChecks.CheckNumericValue(valuee, LowerValue, UpperValue) ||
-                !FormalChecks.CheckNumericValue(valueu, LowerValue, UpperValue))
+            if (!FormalChecks.CheckNumericValue(lowerText, LowerValue, UpperValue) ||
+                !FormalChecks.CheckNumericValue(upperText, LowerValue, UpperValue))
             {
                 Message = GenericUtility.RM.GetString("mistakenAddressRangeFormal",
                     messageParam);
@@ -124,7 +124,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             }
 
             // Runs only after both ends have passed the numeric range check.
-            if (!FormalChecks.CheckIfValidInterval(valuee, valueu))
+            if (!FormalChecks.CheckIfValidInterval(lowerText, upperText))
             {
                 Message = GenericUtility.RM.GetString("mistakenAddressRangeFormal2");
                 return false;

@@ -16,16 +16,16 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             if (value == null)
                 return true;
 
-            // A non-string value leaves valuee null and Trim throws.
-            String valuee = value as String;
-            valuee = valuee.Trim();
-            if (valuee == string.Empty)
+            // A non-string value leaves text null and Trim throws.
+            String text = value as String;
+            text = text.Trim();
+            if (text == string.Empty)
             {
                 Message = GenericUtility.RM.GetString("emptyValueError");
                 return false;
             }
 
-            if (!FormalChecks.CheckOpenPassword(valuee))
+            if (!FormalChecks.CheckOpenPassword(text))
             {
                 Message = GenericUtility.RM.GetString("mistakenPasswordOpen");
                 return false;

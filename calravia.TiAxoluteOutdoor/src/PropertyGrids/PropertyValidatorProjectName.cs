@@ -17,9 +17,9 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             if (value == null)
                 return true;
 
-            String valuee = value as String;
-            valuee = valuee.Trim();
-            if (!FormalChecks.CheckProjectName(valuee))
+            String text = value as String;
+            text = text.Trim();
+            if (!FormalChecks.CheckProjectName(text))
             {
                 Message = GenericUtility.RM.GetString("err.mistakenProjectName");
                 return false;

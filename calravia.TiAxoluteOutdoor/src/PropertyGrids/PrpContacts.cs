@@ -402,8 +402,8 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
 
                 #region Displayed Groups
                 #region Character Size
-                PropertyEnumerator powEnum = base.FindProperty((int)Properties.characterSize);
-                VisualHint.SmartPropertyGrid.Property powItem = powEnum.Property;
+                PropertyEnumerator prpEnum = base.FindProperty((int)Properties.characterSize);
+                VisualHint.SmartPropertyGrid.Property prpItem = prpEnum.Property;
                 valueFromXML = AppHelper.PrjManager.GetXMLManager().GetSize();
                 // The raw stored size is checked against the three values that ToXmlCharSize can
                 // produce, so any other text, including empty, is flagged.
@@ -412,12 +412,12 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                    && valueFromXML != "24")
                 {
                     string msg = GenericUtility.RM.GetString("mistakenSize");
-                    nodeStatus.AddErrorInternal(powItem.Id.ToString(), msg);
+                    nodeStatus.AddErrorInternal(prpItem.Id.ToString(), msg);
                 }
                 #endregion
                 #region Order Type
-                powEnum = base.FindProperty((int)Properties.orderType);
-                powItem = powEnum.Property;
+                prpEnum = base.FindProperty((int)Properties.orderType);
+                prpItem = prpEnum.Property;
 
                 valueFromXML = FromXmlOrderType(AppHelper.PrjManager.GetXMLManager().GetOrderType());
                 // An empty result from the converter means the stored value was neither "0" nor
@@ -425,18 +425,18 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                 if (valueFromXML == string.Empty)
                 {
                     string msg = GenericUtility.RM.GetString("mistakenOrderType");
-                    nodeStatus.AddErrorInternal(powItem.Id.ToString(), msg);
+                    nodeStatus.AddErrorInternal(prpItem.Id.ToString(), msg);
                 }
                 #endregion
                 #region Order
-                powEnum = base.FindProperty((int)Properties.order);
-                powItem = powEnum.Property;
+                prpEnum = base.FindProperty((int)Properties.order);
+                prpItem = prpEnum.Property;
 
                 valueFromXML = FromXmlOrderBy(AppHelper.PrjManager.GetXMLManager().GetOrderBy());
                 if (valueFromXML == string.Empty)
                 {
                     string msg = GenericUtility.RM.GetString("mistakenOrderBy");
-                    nodeStatus.AddErrorInternal(powItem.Id.ToString(), msg);
+                    nodeStatus.AddErrorInternal(prpItem.Id.ToString(), msg);
                 }
                 #endregion
                 #endregion
@@ -444,8 +444,8 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                 if (AppController.IsAppDBPresent())
                 {
                     #region Address Book
-                    powEnum = base.FindProperty((int)Properties.addressBook);
-                    powItem = powEnum.Property;
+                    prpEnum = base.FindProperty((int)Properties.addressBook);
+                    prpItem = prpEnum.Property;
 
                     bool readOk = false;
                     List<string> localMsgs = AddressBookLauncher.GetAllLocalMsg(AppFolderManager.GetFolder(FolderType.appDB),
@@ -467,7 +467,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                                     string msg = GenericUtility.RM.GetString("err.foundInvalidChars", localMsgChar);
                                     // These are warnings, not errors, so invalid characters do not
                                     // mark the value itself as mistaken.
-                                    nodeStatus.AddWarningInternal(powItem.Id.ToString(), msg);
+                                    nodeStatus.AddWarningInternal(prpItem.Id.ToString(), msg);
                                 }
                             }
                         }

@@ -374,8 +374,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                 var ip = AppHelper.PrjManager.GetXMLManager().GetEthIPAddress().Split('.');
                 var mask = AppHelper.PrjManager.GetXMLManager().GetEthMask().Split('.');
                 var routerip = AppHelper.PrjManager.GetXMLManager().GetEthIPRouter().Split('.');
-                // Here true means the subnets match, despite the name err.
-                bool err = true;
+                bool subnetsMatch = true;
                 // The loop bound comes from the mask; the comparison stops at the first octet that
                 // is missing or not numeric in the mask, address or router.
                 var iUbound = mask.GetUpperBound(0);
@@ -389,11 +388,11 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                         break;
                     if ((ipByte & bytemask) != (routerByte & bytemask))
                     {
-                        err = false;
+                        subnetsMatch = false;
                         break;
                     }
                 }
-                if (!err)
+                if (!subnetsMatch)
                 {
                     var message = GenericUtility.RM.GetString("ipMaskError");
                     nodeStatus.AddErrorInternal(prop.Id.ToString(), message);

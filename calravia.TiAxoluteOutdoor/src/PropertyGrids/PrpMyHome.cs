@@ -273,7 +273,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                     case 3:
                         // Kept so the mode after the dialog can be compared with the mode before
                         // it; the tree is rebuilt only when the mode really changed.
-                        string oldSBVersion = AppHelper.PrjManager.GetXMLManager().GetComMode();
+                        string oldComMode = AppHelper.PrjManager.GetXMLManager().GetComMode();
                         WorkingMode wm = new WorkingMode();
                         wm.ShowDialog();
 
@@ -287,7 +287,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                             AppHelper.PrjManager.GetXMLManager().GetComMode() == "0");
 
                         // clear tree
-                        if (AppHelper.PrjManager.GetXMLManager().GetComMode() != oldSBVersion)
+                        if (AppHelper.PrjManager.GetXMLManager().GetComMode() != oldComMode)
                         {
                             AppHelper.Controller.ClearTreeNode();
                             AppHelper.TreeManager.InitNodes();
