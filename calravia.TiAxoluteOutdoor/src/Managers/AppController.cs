@@ -325,7 +325,7 @@ namespace calravia.TiAxoluteOutdoor.Managers {
                 // An error result is turned into a BTException. The finally block still clears
                 // _lockNotifications, and neither sender nor parentForm is closed.
                 if (res.OperationResult == Result.error)
-                    throw new BTException(4, String.Empty);
+                    throw new BTException((int)ErrorCodes.newProjectError, String.Empty);
 
                 if (!MainForm.Visible)
                     MainForm.Show();
@@ -1183,7 +1183,7 @@ namespace calravia.TiAxoluteOutdoor.Managers {
             BTLocalizerGUI.LocalizerWCF.OperationResult retVal = launcher.GetResult();
 
             if (!retVal.Success)
-                throw new BTException(10000, new string[] { retVal.Message, retVal.StackTrace });
+                throw new BTException((int)ErrorCodes.localizerError, new string[] { retVal.Message, retVal.StackTrace });
 
             return retVal;
         }

@@ -267,7 +267,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
                     throw;
                 else
                 {
-                    throw new BTException(2,string.Empty);
+                    throw new BTException((int)ErrorCodes.projectSaveError,string.Empty);
                 }
             }
             SetPrjSaved();
@@ -308,9 +308,9 @@ namespace calravia.TiAxoluteOutdoor.Managers
                     int contacts = calravia.AddressBook.AddressBookLauncher.GetContactNumber(AppFolderManager.GetFolder(FolderType.appDB), "pemono.db", out isOk);
                     if(!isOk)
                         throw new BTException(GenericUtility.RM.GetString("unableToGetDBContacts"));
-                    if (contacts > 6000)
+                    if (contacts > AppAttributes.MaxContacts)
                     {
-                        throw new BTException(GenericUtility.RM.GetString("maximumNumberOfContactsExceeded", 6000));
+                        throw new BTException(GenericUtility.RM.GetString("maximumNumberOfContactsExceeded", AppAttributes.MaxContacts));
                     }
                 }
             }
@@ -322,7 +322,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
                     throw;
                 else
                 {
-                    throw new BTException(9001, ex.Message);
+                    throw new BTException((int)ErrorCodes.projectOpenError, ex.Message);
                 }
             }
             return true;
@@ -334,7 +334,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
         public void CommitOpen(out bool modified)
         {
             _fileName = _openingFileName;
-            _xmlManager.Load((_xmlManagerTmp.XmlDoc as XmlDocument).InnerXml, true, out modified);
+            _xmlManager.Load(_xmlManagerTmp.XmlDoc.InnerXml, true, out modified);
 
             #region special case handling
             // gl31

@@ -50,7 +50,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
 			catch ( Exception ex )
 			{
 				GenericUtility.LogException("[PrpMyHome][FillValues]", ex);
-				throw new BTException( 1009 );
+				throw new BTException(BTExceptionConstants.CannotFillNodeValues);
 			}
 		}
 		
@@ -116,7 +116,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
 			catch ( Exception ex )
 			{
 				GenericUtility.LogException("[PrpMyHome][Populate]", ex);
-				throw new BTException( 1006 );
+				throw new BTException(BTExceptionConstants.PRP_CANT_BE_DRAWN);
 			}
 		}
 

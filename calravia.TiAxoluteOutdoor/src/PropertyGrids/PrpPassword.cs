@@ -35,7 +35,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             catch (Exception ex)
             {
                 GenericUtility.LogException("[PrpPassword][SetData]", ex);
-                throw new BTException( 1009 );
+                throw new BTException(BTExceptionConstants.CannotFillNodeValues);
             }
         }
 		
@@ -77,7 +77,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
 			catch ( Exception ex )
 			{
 				GenericUtility.LogException("[PrpPassword][Populate]", ex);
-				throw new BTException( 1006 );
+				throw new BTException(BTExceptionConstants.PRP_CANT_BE_DRAWN);
 			}
 		}
 
