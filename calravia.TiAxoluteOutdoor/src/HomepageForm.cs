@@ -613,8 +613,7 @@ namespace calravia.TiAxoluteOutdoor
         private bool RenderText(object sender, TargetTextType targetType, string text, Control target)
         {
 
-            string newtext = text;
-            Font font = GetBestFitFont(target, newtext,
+            Font font = GetBestFitFont(target, text,
                          targetType == TargetTextType.big ? LayoutTemplate.BigTextAllowedFontSize : LayoutTemplate.NormalTextAllowedFontSize,
                                        targetType == TargetTextType.big ? LayoutTemplate.BigTextFont : LayoutTemplate.NormalTextFont, currentFontScale,
                                        currentFontScale);

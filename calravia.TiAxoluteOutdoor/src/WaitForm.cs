@@ -54,7 +54,7 @@ namespace calravia.TiAxoluteOutdoor
 
             // Needs WorkerReportsProgress, set in InitializeComponent; the first report sets the
             // bar to zero.
-            worker.ReportProgress((int)0);
+            worker.ReportProgress(0);
 
             _dlg.Invoke(this, this._args, worker, e);
 

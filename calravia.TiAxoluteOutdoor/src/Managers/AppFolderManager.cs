@@ -154,7 +154,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
 	    {
 		    if (!inited)
 			    Init();
-		    Folder fld = foldersDB[folder] as Folder;
+		    Folder fld = foldersDB[folder];
 		    return fld.Path;
 	    }
 

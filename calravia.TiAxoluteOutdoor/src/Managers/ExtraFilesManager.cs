@@ -482,8 +482,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
                     File.Copy(BIH1024FilePath, Path.Combine(tmpFolder, "home.png"), true);
                 }
 
-                string gcfFilePath = null;
-                gcfFilePath = ExtraFileManager.BuildExtraFile(gcfFolder, AppFolderManager.GetFolder(FolderType.systemFolder),
+                string gcfFilePath = ExtraFileManager.BuildExtraFile(gcfFolder, AppFolderManager.GetFolder(FolderType.systemFolder),
                                                 AppFolderManager.GetFolder(FolderType.temporaryFolder), AppAttributes.ExtraPwd, ImgExtraXmlInfo);
 
                 fi = new BTFileInfo(Path.GetDirectoryName(gcfFilePath), Path.GetFileName(gcfFilePath), AppAttributes.ExtraPwd, true);

@@ -33,7 +33,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
                 NodeListStatus prjStatus = new NodeListStatus();
                 ITreeNode currNode;
 
-                NodeStatus currStatus = new NodeStatus();
+                NodeStatus currStatus;
                 for (int i = 0; i <= nodes - 1; i++)
                 {
                     currNode = AppHelper.TreeManager.NodesCollection[i] as ITreeNode;

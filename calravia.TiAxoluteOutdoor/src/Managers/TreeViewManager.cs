@@ -508,7 +508,7 @@ namespace calravia.TiAxoluteOutdoor.Managers
             {
                 // Zero or negative counts restore a regular 9-point Tahoma font and the plain
                 // label.
-                Font theFont = new Font(new Font("Tahoma", (float)9), FontStyle.Regular);
+                Font theFont = new Font(new Font("Tahoma", 9f), FontStyle.Regular);
                 phyTreeNode.NodeFont = theFont;
             }
         }
@@ -524,19 +524,19 @@ namespace calravia.TiAxoluteOutdoor.Managers
         {
             bool findError = s.Errors.Count > 0;
             bool findWarning = s.Warnings.Count > 0;
-            Font theFont = new Font(new Font("Tahoma", (float)9), FontStyle.Regular);
+            Font theFont = new Font(new Font("Tahoma", 9f), FontStyle.Regular);
             Color color = Color.Black;
             // Errors take precedence over warnings: a node with both is shown red, one with only
             // warnings orange, and one with neither black.
             if (findWarning && !findError)
             {
                 color = Color.Orange;
-                theFont = new Font(new Font("Tahoma", (float)9), FontStyle.Regular);
+                theFont = new Font(new Font("Tahoma", 9f), FontStyle.Regular);
             }
             if (findError)
             {
                 color = Color.Red;
-                theFont = new Font(new Font("Tahoma", (float)9), FontStyle.Regular);
+                theFont = new Font(new Font("Tahoma", 9f), FontStyle.Regular);
             }
             // The font is always reset to regular Tahoma 9, so this also removes the bold set by
             // SetTreeNodeElementNumber.

@@ -71,7 +71,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
                 SelectPropertyItem(_selectedPropertyId);
                 // Moves keyboard focus into the inner grid; FindForm needs the grid to be placed
                 // on a form by DrawPropertyGrid first.
-                _propertygrid.FindForm().ActiveControl = ((TiPropertyGrid)_propertygrid).InternalGrid;
+                _propertygrid.FindForm().ActiveControl = _propertygrid.InternalGrid;
             }
             catch (Exception ex)
             {
@@ -105,9 +105,8 @@ namespace calravia.TiAxoluteOutdoor.Nodes
 
         public override void SelectPropertyItem(int id)
         {
-            VisualHint.SmartPropertyGrid.PropertyGrid pg = (VisualHint.SmartPropertyGrid.PropertyGrid)_propertygrid;
             // FindProperty returning null for an unknown id would fail here.
-            pg.SelectProperty(pg.FindProperty(id).GetVisibleDeepEnumerator());
+            _propertygrid.SelectProperty(_propertygrid.FindProperty(id).GetVisibleDeepEnumerator());
         }
     }
 }

@@ -60,7 +60,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
                 AppHelper.Controller.DrawPropertyGrid(_propertygrid, 0, 0, 2);
                 // The saved selection is restored before focus is moved into the inner grid.
                 SelectPropertyItem(_selectedPropertyId);
-                _propertygrid.FindForm().ActiveControl = ((TiPropertyGrid)_propertygrid).InternalGrid;
+                _propertygrid.FindForm().ActiveControl = _propertygrid.InternalGrid;
             }
             catch (Exception ex)
             {
@@ -93,9 +93,8 @@ namespace calravia.TiAxoluteOutdoor.Nodes
 
         public override void SelectPropertyItem(int id)
         {
-            VisualHint.SmartPropertyGrid.PropertyGrid pg = (VisualHint.SmartPropertyGrid.PropertyGrid)_propertygrid;
             // The id must name an existing property in this grid.
-            pg.SelectProperty(pg.FindProperty(id).GetVisibleDeepEnumerator());
+            _propertygrid.SelectProperty(_propertygrid.FindProperty(id).GetVisibleDeepEnumerator());
         }
 
     }

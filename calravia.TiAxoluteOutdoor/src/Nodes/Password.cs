@@ -64,7 +64,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
                 SelectPropertyItem(_selectedPropertyId);
                 // Focus goes to the inner grid after drawing, when FindForm can return the hosting
                 // form.
-                _propertygrid.FindForm().ActiveControl = ((TiPropertyGrid)_propertygrid).InternalGrid;
+                _propertygrid.FindForm().ActiveControl = _propertygrid.InternalGrid;
             }
             catch (Exception ex)
             {
@@ -97,9 +97,8 @@ namespace calravia.TiAxoluteOutdoor.Nodes
 
         public override void SelectPropertyItem(int id)
         {
-            VisualHint.SmartPropertyGrid.PropertyGrid pg = (VisualHint.SmartPropertyGrid.PropertyGrid)_propertygrid;
             // Fails if no property with this id exists.
-            pg.SelectProperty(pg.FindProperty(id).GetVisibleDeepEnumerator());
+            _propertygrid.SelectProperty(_propertygrid.FindProperty(id).GetVisibleDeepEnumerator());
         }
     }
 }

@@ -65,7 +65,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
                 AppHelper.Controller.DrawPropertyGrid(_propertygrid, 0, 0, 2);
                 // Restores the selection, then gives the inner grid focus.
                 SelectPropertyItem(_selectedPropertyId);
-                _propertygrid.FindForm().ActiveControl = ((TiPropertyGrid)_propertygrid).InternalGrid;
+                _propertygrid.FindForm().ActiveControl = _propertygrid.InternalGrid;
             }
             catch (Exception ex)
             {
@@ -102,9 +102,8 @@ namespace calravia.TiAxoluteOutdoor.Nodes
 
         public override void SelectPropertyItem(int id)
         {
-            VisualHint.SmartPropertyGrid.PropertyGrid pg = (VisualHint.SmartPropertyGrid.PropertyGrid)_propertygrid;
             // The id must match a property in this grid.
-            pg.SelectProperty(pg.FindProperty(id).GetVisibleDeepEnumerator());
+            _propertygrid.SelectProperty(_propertygrid.FindProperty(id).GetVisibleDeepEnumerator());
         }
     }
 }

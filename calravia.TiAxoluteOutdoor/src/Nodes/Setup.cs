@@ -94,9 +94,8 @@ namespace calravia.TiAxoluteOutdoor.Nodes
 
         public override void SelectPropertyItem(int id)
         {
-            VisualHint.SmartPropertyGrid.PropertyGrid pg = (VisualHint.SmartPropertyGrid.PropertyGrid)_propertygrid;
             // The id must exist in this grid.
-            pg.SelectProperty(pg.FindProperty(id).GetVisibleDeepEnumerator());
+            _propertygrid.SelectProperty(_propertygrid.FindProperty(id).GetVisibleDeepEnumerator());
         }
     }
 }

@@ -69,7 +69,7 @@ namespace calravia.TiAxoluteOutdoor.Nodes
                 // The stored selection is restored, then focus moves to the inner grid on the
                 // hosting form.
                 SelectPropertyItem(_selectedPropertyId);
-                _propertygrid.FindForm().ActiveControl = ((TiPropertyGrid)_propertygrid).InternalGrid;
+                _propertygrid.FindForm().ActiveControl = _propertygrid.InternalGrid;
             }
             catch (Exception ex)
             {
@@ -102,9 +102,8 @@ namespace calravia.TiAxoluteOutdoor.Nodes
 
         public override void SelectPropertyItem(int id)
         {
-            VisualHint.SmartPropertyGrid.PropertyGrid pg = (VisualHint.SmartPropertyGrid.PropertyGrid)_propertygrid;
             // FindProperty must find the id for this call to succeed.
-            pg.SelectProperty(pg.FindProperty(id).GetVisibleDeepEnumerator());
+            _propertygrid.SelectProperty(_propertygrid.FindProperty(id).GetVisibleDeepEnumerator());
         }
     }
 }

@@ -361,7 +361,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             if (checkMode != ValidityCheckModes.CHECK_LEFT)
             {
                 string val;
-                var prop = FindProperty(1).Property as Property;
+                var prop = FindProperty(1).Property;
                 val = FromXmlEthMode(AppHelper.PrjManager.GetXMLManager().GetEthMode());
                 if (val == string.Empty)
                 {
@@ -369,8 +369,8 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                     nodeStatus.AddErrorInternal(prop.Id.ToString(), message);
                 }
 
-                prop = FindProperty(2).Property as Property;
-                var prop2 = FindProperty(4).Property as Property;
+                prop = FindProperty(2).Property;
+                var prop2 = FindProperty(4).Property;
                 var ip = AppHelper.PrjManager.GetXMLManager().GetEthIPAddress().Split('.');
                 var mask = AppHelper.PrjManager.GetXMLManager().GetEthMask().Split('.');
                 var routerip = AppHelper.PrjManager.GetXMLManager().GetEthIPRouter().Split('.');

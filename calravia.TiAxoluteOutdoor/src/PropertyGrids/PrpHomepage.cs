@@ -173,7 +173,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             if (checkMode != ValidityCheckModes.CHECK_LEFT)
             {
                 // Get the homepage property
-                var prop = FindProperty(1).Property as Property;
+                var prop = FindProperty(1).Property;
 
                 string message = string.Empty;
 
@@ -181,18 +181,17 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
                 if (AppHelper.Controller.LocalizatorRegExps != null &&
                     AppHelper.Controller.LocalizatorRegExps.Count > 0)
                 {
-                    var sb = string.Empty;
-                    sb = AppHelper.PrjManager.GetXMLManager().GetParam1() +
+                    string paramsText = AppHelper.PrjManager.GetXMLManager().GetParam1() +
                                    AppHelper.PrjManager.GetXMLManager().GetParam2() +
                                    AppHelper.PrjManager.GetXMLManager().GetParam3() +
                                    AppHelper.PrjManager.GetXMLManager().GetParam4();
                     // Both the escaped "\n" sequence and real newlines are removed before
                     // matching, so line breaks never count as invalid characters.
-                    sb = sb.Replace("\\n", "");
-                    sb = sb.Replace("\n", "");
+                    paramsText = paramsText.Replace("\\n", "");
+                    paramsText = paramsText.Replace("\n", "");
                     string missingRegExp;
                     bool validation = 
-                        BTUtil.DoRegExpValidation(sb.ToString(), 
+                        BTUtil.DoRegExpValidation(paramsText, 
                                                   AppHelper.Controller.LocalizatorRegExps, out missingRegExp);
                     if (!validation)
                     {

@@ -246,7 +246,7 @@ namespace calravia.TiAxoluteOutdoor.PropertyGrids
             if (checkMode != ValidityCheckModes.CHECK_LEFT)
             {
                 string val;
-                var prop = FindProperty(1).Property as Property;
+                var prop = FindProperty(1).Property;
 
                 string message = string.Empty;
 

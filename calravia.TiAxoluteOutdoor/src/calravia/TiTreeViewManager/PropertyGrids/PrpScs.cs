@@ -53,7 +53,6 @@ namespace calravia.TiTreeViewManager.PropertyGrids
                 // The stored offset is relative to the base address, so the device address shown
                 // is base plus offset, e.g. base 10 and offset 5 display as 15.
                 int offsetAdd = int.Parse(this.FromXmlScsAddMode(AppHelper.PrjManager.GetXMLManager().GetOffsetAddress()));
-                _valOffsetEUAddress = "0";
                 _valOffsetEUAddress = (offsetAdd + int.Parse(_valEUAddress)).ToString();
 
                 // An empty IU offset means the third row is never drawn, so its shown value is
