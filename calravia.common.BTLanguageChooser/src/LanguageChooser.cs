@@ -128,13 +128,13 @@ namespace calravia.common.BTLanguageChooser
         {
             foreach (string s in Enum.GetNames(typeof(Languages)))
             {
-                var currentLanguage = (Languages) Enum.Parse(typeof (Languages), s);
-                if (!_manager.IsAvailableLanguage(currentLanguage)) continue;
+                var language = (Languages) Enum.Parse(typeof (Languages), s);
+                if (!_manager.IsAvailableLanguage(language)) continue;
 
-                ((RadioButton) _radioButtonHT[currentLanguage]).Enabled = true;
+                ((RadioButton) _radioButtonHT[language]).Enabled = true;
                 if (SelectedLanguage == null && _currentLanguage == s)
                 {
-                    ((RadioButton) _radioButtonHT[currentLanguage]).Checked = true;
+                    ((RadioButton) _radioButtonHT[language]).Checked = true;
                     this.SelectedLanguage = s;
                 }
             }

@@ -1652,17 +1652,17 @@ namespace calravia.common.babelfishreader.core
         /// <returns>the objects controlled by a certain configured interface (with respect to the loaded filters) and physically linked</returns>
         public List<parse.Object> GetChildObjects(int InterfaceId, bool goThroughInterface, bool goToBusIn)
         {
-            Bus BusOut;
+            Bus startBus;
             List<parse.Object> foundObjects;
             try
             {
-                if (IsInterface(InterfaceId, out BusOut))
+                if (IsInterface(InterfaceId, out startBus))
                 {
                     // IsInterface also matches ordinary objects, so gateways pass that first
                     // check. A gateway walks only its own bus, and goToBusIn is ignored for it.
-                    if (IsGateway(InterfaceId, out BusOut))
+                    if (IsGateway(InterfaceId, out startBus))
                     {
-                        foundObjects = GetObjectsRecursiveByBus(BusOut, goThroughInterface);
+                        foundObjects = GetObjectsRecursiveByBus(startBus, goThroughInterface);
                     }
                     else
                     {
@@ -1670,14 +1670,14 @@ namespace calravia.common.babelfishreader.core
                         // the walk starts on the bus given by its BusOut.
                         if (goToBusIn)
                         {
-                            BusOut = GetInterfaceBusIn(InterfaceId);
+                            startBus = GetInterfaceBusIn(InterfaceId);
                         }
                         else
                         {
-                            BusOut = GetInterfaceBusOut(InterfaceId);
+                            startBus = GetInterfaceBusOut(InterfaceId);
                         }
                         
-                        foundObjects = GetObjectsRecursiveByBus(BusOut, goThroughInterface);
+                        foundObjects = GetObjectsRecursiveByBus(startBus, goThroughInterface);
                     }
 
                     // The interface itself is removed from its own children. Its id is compared as
@@ -1692,7 +1692,7 @@ namespace calravia.common.babelfishreader.core
                     // objects are added.
                     if (GetObject(InterfaceId) is Interface)
                     {
-                        list.AddRange(GetPhysicalLinkedObjects((Interface)GetObject(InterfaceId), BusOut, goThroughInterface));
+                        list.AddRange(GetPhysicalLinkedObjects((Interface)GetObject(InterfaceId), startBus, goThroughInterface));
                     }
 
                     // Objects reached both through the bus walk and through the physical links
@@ -3116,17 +3116,17 @@ namespace calravia.common.babelfishreader.core
         /// </summary>
         /// <param name="i">interface object of the bus connected to BusOut/BusIn</param>
         /// <param name="b">original bus to which objects are connected to with a BusOut/BusIn</param>
-        /// <param name="goThrougInterface">flag to further navigate objects installed on a secondary bus connected with the one provided in the method invokation</param>
+        /// <param name="goThroughInterface">flag to further navigate objects installed on a secondary bus connected with the one provided in the method invokation</param>
         /// <returns>all the physically connected objects with respect to an interface</returns>
-        private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThrougInterface)
+        private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThroughInterface)
         {
-            return GetPhysicalLinkedObjects(i, b, goThrougInterface, new HashSet<string>());
+            return GetPhysicalLinkedObjects(i, b, goThroughInterface, new HashSet<string>());
         }
 
         /// <summary>
         /// The method returns all the physically connected objects with respect to an interface, skipping buses already visited
         /// </summary>
-        private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThrougInterface, HashSet<string> visitedBuses)
+        private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThroughInterface, HashSet<string> visitedBuses)
         {
             List<parse.Object> foundObjects = new List<parse.Object>();
             if (b != null && !visitedBuses.Add(b.BusId))
@@ -3149,15 +3149,15 @@ namespace calravia.common.babelfishreader.core
                     {
                         // Linking interfaces ("75", "76") are always crossed, and the search
                         // continues recursively from the far bus. Other interfaces add only the
-                        // far bus's objects, and only when goThrougInterface is true.
+                        // far bus's objects, and only when goThroughInterface is true.
                         if (itf.KeyObject.Equals(Interface76KeyObject) || itf.KeyObject.Equals(Interface75KeyObject))
                         {
                             foundObjects.AddRange(GetObjectsByBus(parsBus) ?? new List<parse.Object>());
-                            foundObjects.AddRange(GetPhysicalLinkedObjects(itf, GetBus(parsBus), goThrougInterface, visitedBuses));
+                            foundObjects.AddRange(GetPhysicalLinkedObjects(itf, GetBus(parsBus), goThroughInterface, visitedBuses));
                         }
                         else
                         {
-                            if (goThrougInterface)
+                            if (goThroughInterface)
                                 foundObjects.AddRange(GetObjectsByBus(parsBus) ?? new List<parse.Object>());
                         }
                     }

@@ -38,7 +38,7 @@ namespace calravia.common.Grids.PropertyGrids
 
     public BTPropertyGrid(string nodeName)
     {
-      InPlaceCtrlVisible += TiPropertyGrid_InPlaceCtrlVisible;
+      InPlaceCtrlVisible += BTPropertyGrid_InPlaceCtrlVisible;
       NodeName = nodeName;
       CurrentNodeStatus = new NodeStatus(nodeName);
       Height = Screen.PrimaryScreen.WorkingArea.Height;
@@ -157,7 +157,7 @@ namespace calravia.common.Grids.PropertyGrids
       }
     }
 
-    private void TiPropertyGrid_InPlaceCtrlVisible(object sender, InPlaceCtrlVisibleEventArgs e)
+    private void BTPropertyGrid_InPlaceCtrlVisible(object sender, InPlaceCtrlVisibleEventArgs e)
     {
       //put back realtime change for non-text editor contol		
       if (e.InPlaceCtrl is PropInPlaceTrackbar)
