@@ -55,7 +55,7 @@ namespace calravia.Tests.Part010
                         again.AcceptButton.PerformClick();
                     });
                 });
-                NewProjectForm.Run((Form)AppController.MainFormRef);
+                NewProjectForm.Run(AppController.MainFormRef);
                 MainForm form = (MainForm)AppController.MainFormRef;
                 Func<TreeNode, string> dump = null;
                 dump = n => n.Name + (n.Nodes.Count == 0 ? "" : "(" + string.Join(",", n.Nodes.Cast<TreeNode>().Select(dump)) + ")");

@@ -61,7 +61,7 @@ namespace calravia.BTTemplate
             prop.Property.Tag = "OK";
             prop.Property.Feel = GetRegisteredFeel("maskededit");
             // The mask of nine '9' characters accepts up to nine digits, padded with spaces.
-            prop.Property.Value.Look = new PropertyMaskedEditLook("999999999", (char)' ');
+            prop.Property.Value.Look = new PropertyMaskedEditLook("999999999", ' ');
 
             Id = 3;
             prop = AppendManagedProperty(RootEnum, Id,
@@ -69,7 +69,7 @@ namespace calravia.BTTemplate
             // "KO" makes this row show the error colouring, so the red style can be checked.
             prop.Property.Tag = "KO";
             prop.Property.Feel = GetRegisteredFeel("maskededit");
-            prop.Property.Value.Look = new PropertyMaskedEditLook("999999999", (char)' ');
+            prop.Property.Value.Look = new PropertyMaskedEditLook("999999999", ' ');
         }
 
         /// <summary>

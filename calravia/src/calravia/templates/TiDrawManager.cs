@@ -315,7 +315,7 @@ namespace calravia.templates
                 if (prop.Id != 0)
                 {
                     Rectangle plusRect = prop.GetSignRect(itemRect, propEnum);
-                    if (Rectangle.Intersect((Rectangle)plusRect, Rectangle.Round(graphics.ClipBounds)).IsEmpty)
+                    if (Rectangle.Intersect(plusRect, Rectangle.Round(graphics.ClipBounds)).IsEmpty)
                         return;
 
                     // With visual styles the base class draws the themed sign; the custom box
