@@ -482,17 +482,9 @@ namespace calravia.AddressBook
             }
             catch (Exception ex)
             {
-                if (dbReplaced && File.Exists(bckDbPath))
+                if (dbReplaced)
                 {
-                    try
-                    {
-                        File.Copy(bckDbPath, prjDbPath, true);
-                        BTUtil.SafeDeleteFile(bckDbPath);
-                    }
-                    catch (Exception exRestore)
-                    {
-                        DBUtility.WriteLog(exRestore, new String[0][]);
-                    }
+                    DBUtility.RestoreDbCopy(prjDbPath);
                 }
                 DBUtility.WriteLog(ex, new String[0][]);
                 string msg = string.Empty;

@@ -1835,18 +1835,31 @@ namespace calravia.AddressBook.DB
 			{
 				if (dbReplaced)
 				{
-					try
-					{
-						System.IO.File.Copy(bckDbPath, prjDbPath, true);
-						BTUtil.SafeDeleteFile(bckDbPath);
-					}
-					catch (Exception excRestore)
-					{
-						WriteLog(excRestore);
-					}
+					RestoreDbCopy(prjDbPath);
 				}
 				WriteLog(exc);
 				return false;
+			}
+		}
+
+		/// <summary>
+		/// Puts the copy kept at dbPath + ".bck" back over a database that the template replaced
+		/// before a write that failed. A failure to put it back is only logged.
+		/// </summary>
+		internal static void RestoreDbCopy(string dbPath)
+		{
+			if (!System.IO.File.Exists(dbPath + ".bck"))
+			{
+				return;
+			}
+			try
+			{
+				System.IO.File.Copy(dbPath + ".bck", dbPath, true);
+				BTUtil.SafeDeleteFile(dbPath + ".bck");
+			}
+			catch (Exception excRestore)
+			{
+				WriteLog(excRestore);
 			}
 		}
 
