@@ -3117,18 +3117,12 @@ namespace calravia.common.babelfishreader.core
         /// <param name="i">interface object of the bus connected to BusOut/BusIn</param>
         /// <param name="b">original bus to which objects are connected to with a BusOut/BusIn</param>
         /// <param name="goThroughInterface">flag to further navigate objects installed on a secondary bus connected with the one provided in the method invokation</param>
+        /// <param name="visitedBuses">ids of the buses the walk has already been through, which it skips</param>
         /// <returns>all the physically connected objects with respect to an interface</returns>
-        private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThroughInterface)
-        {
-            return GetPhysicalLinkedObjects(i, b, goThroughInterface, new HashSet<string>());
-        }
-
-        /// <summary>
-        /// The method returns all the physically connected objects with respect to an interface, skipping buses already visited
-        /// </summary>
-        private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThroughInterface, HashSet<string> visitedBuses)
+        private List<parse.Object> GetPhysicalLinkedObjects(Interface i, Bus b, bool goThroughInterface, HashSet<string> visitedBuses = null)
         {
             List<parse.Object> foundObjects = new List<parse.Object>();
+            visitedBuses = visitedBuses ?? new HashSet<string>();
             if (b != null && !visitedBuses.Add(b.BusId))
             {
                 return foundObjects;
